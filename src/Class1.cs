@@ -1067,4 +1067,27 @@ public class ControlState : IDisposable
         this._control.Visible = this._visible;
     }
 }
+public enum FlowEndBehavior
+{
+    DoNothing = 0,
+    CloseEvent = 1,
+    ReopenEvent = 2,
+    CheckEvent = 3
+}
+
+[Flags]
+public enum SyncDiffType
+{
+    None = 0,
+    MissDbTable = 1,
+    MissDbColumn = 2,
+    DiffDbColumn = 4,
+    DiffDbColumnLength = 8,
+    MissTableInfo = 16,
+    DiffTableInfo = 32,
+    MissFieldInfo = 64,
+    DiffFieldInfo = 128,
+    ExtraFieldInfo = 256,
+    DiffFieldOrder = 512
+}
 }

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using City.CaseManager;
 using City;
-using City.Map;
 
 namespace City.CaseManager
 {

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using System.ComponentModel.Design;
 using System.Drawing;
 using System.Drawing.Design;
-using City.EfClient;
-using City.HtmlRender;
 
 namespace City.CaseManager
 {
