@@ -283,7 +283,7 @@ namespace City.CaseManager
 
 		private string getSpell(string cnChar)
 		{
-			byte[] arrCN = System.Text.Encoding.Default.GetBytes(cnChar);
+			byte[] arrCN = System.Text.Encoding.GetEncoding("GB2312").GetBytes(cnChar);
 			if(arrCN.Length > 1)
 			{
 				int area = (short)arrCN[0];
@@ -298,7 +298,7 @@ namespace City.CaseManager
 					if(areacode[i]<=code && code<max)
 					{
 						byte[] result = {(byte)(65+i)};
-						return System.Text.Encoding.Default.GetString(result);
+						return System.Text.Encoding.GetEncoding("GB2312").GetString(result);
 					}
 				}
 				return cnChar;
