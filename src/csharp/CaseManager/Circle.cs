@@ -1,7 +1,5 @@
 using System;
-using City.GMap;
 using System.Json;
-using City.Map;
 
 namespace City.CaseManager
 {

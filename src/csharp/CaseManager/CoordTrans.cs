@@ -207,7 +207,7 @@ namespace City.CaseManager
                             break;
                         case CoordType.SpaceRectangular:
                             CoorTransUtils.GaussProjectBackward(targetEllipsoid, X1, Y1, targetL0, out B1, out L1);
-                            CoorTransUtils.XYZ2BLH(targetEllipsoid, B1, L1, Z1, out BY1, out LX1, out HZ1);
+                            CoorTransUtils.BLH2XYZ(targetEllipsoid, B1, L1, Z1, out LX1, out BY1, out HZ1);
                             break;
                         default:
                             throw new Exception("未知的原始坐标系");
