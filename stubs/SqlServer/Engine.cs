@@ -112,14 +112,19 @@ namespace City.SqlServerStandIn
         /// <summary>Runs a batch; what was done before an error stays in outcomes, the error is thrown.</summary>
         public void Execute(string batch, IDictionary<string, object> args, List<Outcome> outcomes)
         {
+            SqlFailure parseError = null;   // under PARSEONLY the batch is checked to its end, so that SET PARSEONLY OFF is seen
             foreach (List<Tok> toks in SqlRewriter.SplitBatch(batch))
             {
                 Stmt st = SqlRewriter.Rewrite(toks, Database);
                 if (ParseOnly && !(st.Kind == StmtKind.Set && st.Name == "parseonly"))
-                    Parse(st, args);
-                else
+                {
+                    try { Parse(st, args); }
+                    catch (SqlFailure e) { parseError = parseError ?? e; }
+                }
+                else if (parseError == null || st.Kind == StmtKind.Set)
                     Run(st, args, outcomes);
             }
+            if (parseError != null) throw parseError;
         }
 
         void Run(Stmt st, IDictionary<string, object> args, List<Outcome> outcomes)

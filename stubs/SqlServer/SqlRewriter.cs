@@ -499,6 +499,7 @@ namespace City.SqlServerStandIn
                         i = NextSig(t, n + 1);
                     }
                     else if (w == "current_timestamp") o.Add(Tok.Raw(Now));
+                    else if (call && w == "db_name" && SigIs(t, n + 1, ")")) { o.Add(new Tok(TokKind.Str, CurrentDb)); i = NextSig(t, n + 1); }
                     else if (call && w == "scope_identity") { o.Add(Tok.Raw("last_insert_rowid()")); i = NextSig(t, n + 1); }
                     else if (call && w == "isnull") o.Add(Tok.Raw("ifnull"));
                     else if (call && (w == "len" || w == "datalength")) o.Add(Tok.Raw("length"));

@@ -79,6 +79,7 @@ namespace City.SqlServerStandIn
             catch (IOException) { }
             catch (SocketException) { }
             catch (ObjectDisposedException) { }
+            catch (System.Threading.ThreadAbortException) { }
             catch (Exception e) { Console.Error.WriteLine("SqlServer stand-in: session " + spid + " ended: " + e); }
             finally
             {
