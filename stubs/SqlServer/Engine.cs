@@ -171,6 +171,7 @@ namespace City.SqlServerStandIn
                     AlterColumn(st);
                     break;
                 default:
+                    if (st.Cmd == 0) identityTypes.Clear();   // DDL may change them
                     Prepare(st);
                     long count = -1;
                     foreach (string sql in st.Sql)

@@ -543,11 +543,7 @@ namespace City.SqlServerStandIn
             {
                 var o = new List<Tok>();
                 if (w == "convert" && args.Count >= 2)
-                {
-                    o.Add(Tok.Raw("CAST("));
-                    o.AddRange(Pass(args[1]));
-                    o.Add(Tok.Raw(" AS " + CastType(args[0]) + ")"));
-                }
+                    Cast(o, args[1], args[0]);
                 else if (w == "cast" && args.Count == 1)
                 {
                     var a = args[0];
@@ -558,15 +554,8 @@ namespace City.SqlServerStandIn
                         else if (a[i].IsOp(")")) depth--;
                         else if (depth == 0 && a[i].Is("as")) asAt = i;
                     }
-                    o.Add(Tok.Raw("CAST("));
-                    if (asAt < 0) o.AddRange(Pass(a));
-                    else
-                    {
-                        o.AddRange(Pass(a.GetRange(0, asAt)));
-                        o.Add(Tok.Raw(" AS " + CastType(a.GetRange(asAt + 1, a.Count - asAt - 1)) + ")"));
-                        return o;
-                    }
-                    o.Add(Tok.Raw(")"));
+                    if (asAt < 0) { o.Add(Tok.Raw("CAST(")); o.AddRange(Pass(a)); o.Add(Tok.Raw(")")); }
+                    else Cast(o, a.GetRange(0, asAt), a.GetRange(asAt + 1, a.Count - asAt - 1));
                 }
                 else if (w == "object_name" && args.Count == 1)
                 {
@@ -602,17 +591,27 @@ namespace City.SqlServerStandIn
                 return o;
             }
 
-            /// <summary>CAST target: dates and long texts stay text in SQLite.</summary>
-            static string CastType(List<Tok> type)
+            /// <summary>CAST(expr AS type); a text of a given length is cut to it, as convert(varchar(10), getdate(), 120) is.</summary>
+            void Cast(List<Tok> o, List<Tok> expr, List<Tok> type)
             {
                 var sig = Sig(type);
+                int length;
+                bool cut = sig.Count == 4 && sig[0].Lower.Contains("char") && sig[1].IsOp("(") && int.TryParse(sig[2].Text, out length);
+                o.Add(Tok.Raw(cut ? "substr(CAST(" : "CAST("));
+                o.AddRange(Pass(expr));
+                o.Add(Tok.Raw(" AS " + CastType(sig) + (cut ? "), 1, " + sig[2].Text + ")" : ")")));
+            }
+
+            /// <summary>CAST target: dates and long texts stay text in SQLite.</summary>
+            static string CastType(List<Tok> sig)
+            {
                 if (sig.Count == 0) return "TEXT";
                 string t = sig[0].Lower;
                 if (t.Contains("char") || t.Contains("text") || t.StartsWith("date") || t == "smalldatetime" || t == "time" || t == "uniqueidentifier" || t == "xml" || t == "sysname") return "TEXT";
                 if (t.Contains("int") || t == "bit") return "INTEGER";
                 if (t == "float" || t == "real" || t == "decimal" || t == "numeric" || t.Contains("money")) return "REAL";
                 if (t.Contains("binary") || t == "image") return "BLOB";
-                return Join(type);
+                return Join(Spaced(sig));
             }
 
             /// <summary>Catalog views and database prefixes; null when the name stays as written.</summary>
