@@ -379,6 +379,8 @@ namespace City.SqlServerStandIn
                 if (item[i].Is("collate") && i + 1 < item.Count) { i++; collate = true; rest.Add(Tok.Raw("COLLATE NOCASE")); continue; }
                 if (item[i].Is("rowguidcol") || item[i].Is("sparse")) continue;
                 rest.Add(item[i]);
+                if (item[i].Is("default") && i + 1 < item.Count && item[i + 1].Kind == TokKind.Word && !item[i + 1].Is("null"))
+                    rest.Add(Tok.Raw("(" + item[++i] + ")"));   // DEFAULT getdate(): SQLite wants an expression in parentheses
             }
             string baseType = type.Split('(')[0];
             if (!collate && TextTypes.Contains(baseType)) rest.Insert(0, Tok.Raw("COLLATE NOCASE"));

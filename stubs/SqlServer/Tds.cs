@@ -243,7 +243,7 @@ namespace City.SqlServerStandIn
                         w.Result(o);
                         break;
                     case OutcomeKind.BeginTran:
-                        transaction = ++lastTransaction;
+                        transaction = System.Threading.Interlocked.Increment(ref lastTransaction);
                         w.EnvChange(8, BitConverter.GetBytes(transaction), new byte[0]);
                         break;
                     case OutcomeKind.CommitTran:
@@ -315,7 +315,7 @@ namespace City.SqlServerStandIn
                 if (request == 5)
                 {
                     engine.Begin();
-                    transaction = ++lastTransaction;
+                    transaction = System.Threading.Interlocked.Increment(ref lastTransaction);
                     w.EnvChange(8, BitConverter.GetBytes(transaction), new byte[0]);
                 }
                 else if (request == 7 || request == 8)
@@ -329,7 +329,7 @@ namespace City.SqlServerStandIn
                     if (beginNew)
                     {
                         engine.Begin();
-                        transaction = ++lastTransaction;
+                        transaction = System.Threading.Interlocked.Increment(ref lastTransaction);
                         w.EnvChange(8, BitConverter.GetBytes(transaction), new byte[0]);
                     }
                 }

@@ -200,6 +200,7 @@ namespace City.SqlServerStandIn
                 else if (types.All(x => x == typeof(long) || x == typeof(double))) kind = Kind.Float;
                 else if (types.All(x => x == typeof(bool))) kind = Kind.Bit;
                 else if (types.All(x => x == typeof(DateTime))) kind = Kind.DateTime;
+                else if (types.All(x => x == typeof(string)) && rows.All(r => r[c] == null || IsStoredDate((string)r[c]))) kind = Kind.DateTime;
                 else if (types.All(x => x == typeof(byte[]))) kind = Kind.Binary;
                 else return Kind.Text;
             }
@@ -208,6 +209,13 @@ namespace City.SqlServerStandIn
             foreach (object[] r in rows)
                 if (r[c] != null && Convert(r[c], kind) == null) return Kind.Text;
             return kind;
+        }
+
+        /// <summary>Text as the stand-in stores datetimes ('yyyy-MM-dd HH:mm:ss.fff'): max(), getdate() and other expressions lose the declared type.</summary>
+        static bool IsStoredDate(string s)
+        {
+            DateTime t;
+            return s.Length == Engine.DateFormat.Length && DateTime.TryParseExact(s, Engine.DateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out t);
         }
 
         /// <summary>The value as the column kind needs it; null when it does not fit.</summary>
