@@ -322,6 +322,12 @@ namespace City.SqlServerStandIn
         /// <summary>Attaches the databases and makes the catalog views that the statement names.</summary>
         void Prepare(Stmt st)
         {
+            if (attached.Count + st.Attach.Count(a => !attached.Contains(a)) > 8)   // SQLite attaches at most 10
+                foreach (string db in attached.Where(a => !st.Attach.Contains(a)).ToList())
+                {
+                    Exec("DETACH DATABASE " + Q(db));
+                    attached.Remove(db);
+                }
             foreach (string db in st.Attach) Attach(db);
             foreach (string name in st.Catalogs)
             {
