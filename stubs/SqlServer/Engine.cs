@@ -89,14 +89,16 @@ namespace City.SqlServerStandIn
         public void Begin()
         {
             if (InTransaction) return;
-            Exec("BEGIN IMMEDIATE");
+            try { Exec("BEGIN IMMEDIATE"); }
+            catch (SqliteException e) { throw Failure(e); }
             InTransaction = true;
         }
 
         public void Commit()
         {
             if (!InTransaction) throw new SqlFailure(3902, "The COMMIT TRANSACTION request has no corresponding BEGIN TRANSACTION.");
-            Exec("COMMIT");
+            try { Exec("COMMIT"); }
+            catch (SqliteException e) { throw Failure(e); }
             InTransaction = false;
         }
 
@@ -104,7 +106,8 @@ namespace City.SqlServerStandIn
         {
             if (!InTransaction) throw new SqlFailure(3903, "The ROLLBACK TRANSACTION request has no corresponding BEGIN TRANSACTION.");
             InTransaction = false;
-            Exec("ROLLBACK");
+            try { Exec("ROLLBACK"); }
+            catch (SqliteException) { }   // SQLite has already rolled it back
         }
 
         #endregion
@@ -122,7 +125,10 @@ namespace City.SqlServerStandIn
                     catch (SqlFailure e) { parseError = parseError ?? e; }
                 }
                 else if (parseError == null || st.Kind == StmtKind.Set)
-                    Run(st, args, outcomes);
+                {
+                    try { Run(st, args, outcomes); }
+                    catch (SqliteException e) { throw Failure(e); }
+                }
             }
             if (parseError != null) throw parseError;
         }

@@ -51,6 +51,7 @@ namespace City.SqlServerStandIn
                     var w = new TokenWriter();
                     lock (this)
                     {
+                        if (engine == null && type != 0x12 && type != 0x10) return;   // no login yet
                         if (engine != null && (status & 0x18) != 0 && type != 0x06)
                         {
                             engine.Reset((status & 0x10) != 0);
