@@ -32,8 +32,8 @@ namespace City.SqlServerStandIn
                 int eq = s.IndexOf('=');
                 string db = s.Substring(0, eq), file = s.Substring(eq + 1);
                 if (server.PathOf(db) != null) continue;
-                server.RunScript(db, file);
-                Console.WriteLine("Created database " + db + " from " + file);
+                try { server.RunScript(db, file); }
+                catch (Exception) { server.DropDatabase(db); throw; }   // a mended script runs again on the next start
             }
             port = server.Start(port);
             Console.WriteLine("SQL Server stand-in listening on 127.0.0.1:" + port + " (data: " + System.IO.Path.GetFullPath(data) + ")");
