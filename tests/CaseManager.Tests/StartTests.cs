@@ -42,7 +42,7 @@ namespace City.CaseManager.Tests
                 Ui.Get<TextBox>(form, "textBoxPassword").Text = "wrong";
                 string shown = null;
                 Ui.Modal(() => Ui.Call(form, "iOK_Click", form, System.EventArgs.Empty),
-                    box => { shown = box.Controls.Cast<Control>().Aggregate("", (a, c) => a + c.Text); return DialogResult.OK; });
+                    box => { shown = Ui.MessageText(box); return DialogResult.OK; });
                 Assert.Contains("Login failed for user 'sa'", shown);
                 Assert.False(Ui.Get<ComboBox>(form, "comboBoxDatabase").Enabled);
             }
@@ -56,7 +56,7 @@ namespace City.CaseManager.Tests
             Initialization.CheckTables(out message);
             Assert.Contains("创建 [工单表配置表]", message);
 
-            Ui.Modal(() => Program.CheckTables(null), box => DialogResult.Yes);
+            Ui.Modal(() => Ui.Call(typeof(FormMain).Assembly.GetType("City.CaseManager.Program"), "CheckTables", (object)null), box => DialogResult.Yes);
             Initialization.CheckTables(out message);
             Assert.Equal("", message);
 

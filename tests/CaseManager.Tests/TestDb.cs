@@ -24,7 +24,7 @@ namespace City.CaseManager.Tests
         {
             get
             {
-                string dir = AppDomain.CurrentDomain.BaseDirectory;
+                string dir = Path.GetDirectoryName(typeof(TestDb).Assembly.Location);
                 while (!File.Exists(Path.Combine(dir, "stubs/SqlServer/workflow.sql")))
                     dir = Path.GetDirectoryName(dir);
                 return dir;
@@ -126,6 +126,14 @@ namespace City.CaseManager.Tests
                 if (f != null) return (T)f.GetValue(target);
             }
             throw new MissingFieldException(target.GetType().Name, name);
+        }
+
+        /// <summary>
+        /// 消息框显示的文字
+        /// </summary>
+        public static string MessageText(Form box)
+        {
+            return Get<string>(box, "msgbox_text");
         }
 
         /// <summary>
