@@ -61,7 +61,8 @@ namespace City.CaseManager
                 _oldConnectionString = _connectionString;
                 _oldConnection = _connection;
                 if (connectionString != null)
-                    ConnectionString = connectionString;
+                    try { ConnectionString = connectionString; }
+                    catch { Dispose(); throw; }
             }
 
             public void Dispose()
