@@ -569,7 +569,7 @@ namespace City.CaseManager
                         DbColumn c = new DbColumn(Convert.ToString(reader["COLUMN_NAME"]),
                                                   Convert.ToString(reader["DATA_TYPE"]), "", "NULL");
                         if (c.Type.Contains("var") && reader["CHARACTER_MAXIMUM_LENGTH"] != DBNull.Value)
-                            c.Type = string.Format("{0}({1})", c.Type, reader["CHARACTER_MAXIMUM_LENGTH"]);
+                            c.Type = string.Format("{0}({1})", c.Type, Convert.ToInt32(reader["CHARACTER_MAXIMUM_LENGTH"]) == -1 ? "max" : reader["CHARACTER_MAXIMUM_LENGTH"]);
                         columns.Add(c);
                     }
                 }
