@@ -80,9 +80,15 @@ namespace City.CaseManager
             new FormTableSync().ShowDialog(this);
         }
 
+        void iTransform_Click(object sender, EventArgs e)
+        {
+            new FormTransform().ShowDialog(this);
+        }
+
         private ToolStrip toolStrip;
         private ToolStripButton iCheckTables;
         private ToolStripButton iTableSync;
+        private ToolStripButton iTransform;
         private SplitContainer splitContainer;
         private ListView listViewTables;
         private ColumnHeader columnTableID;
@@ -102,6 +108,7 @@ namespace City.CaseManager
             this.toolStrip = new System.Windows.Forms.ToolStrip();
             this.iCheckTables = new System.Windows.Forms.ToolStripButton();
             this.iTableSync = new System.Windows.Forms.ToolStripButton();
+            this.iTransform = new System.Windows.Forms.ToolStripButton();
             this.splitContainer = new System.Windows.Forms.SplitContainer();
             this.listViewTables = new System.Windows.Forms.ListView();
             this.columnTableID = new System.Windows.Forms.ColumnHeader();
@@ -125,7 +132,8 @@ namespace City.CaseManager
             // 
             this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.iCheckTables,
-            this.iTableSync});
+            this.iTableSync,
+            this.iTransform});
             this.toolStrip.Location = new System.Drawing.Point(0, 0);
             this.toolStrip.Name = "toolStrip";
             this.toolStrip.Size = new System.Drawing.Size(884, 25);
@@ -143,6 +151,13 @@ namespace City.CaseManager
             this.iTableSync.Name = "iTableSync";
             this.iTableSync.Text = "同步";
             this.iTableSync.Click += new System.EventHandler(this.iTableSync_Click);
+            // 
+            // iTransform
+            // 
+            this.iTransform.Image = global::City.CaseManager.Properties.Resources.Note;
+            this.iTransform.Name = "iTransform";
+            this.iTransform.Text = "坐标转换";
+            this.iTransform.Click += new System.EventHandler(this.iTransform_Click);
             // 
             // splitContainer
             // 
