@@ -244,6 +244,7 @@ namespace City.CaseManager
                     return;
                 }
 
+                comboBoxDestination.SelectedItem = _currentConnectionContent; // Mono 插入项时选中序号不变
                 comboBoxDestination.Items.Insert(comboBoxDestination.Items.Count - 1, form.ConnectionContent);
                 comboBoxDestination.SelectedItem = form.ConnectionContent;
             }
