@@ -141,9 +141,9 @@ namespace City.CaseManager.Tests
                 Form active = Form.ActiveForm;
                 foreach (Form f in Application.OpenForms)
                 {
-                    if (f.Modal && f.Visible && f.Tag as string != "handled") { active = f; break; }
+                    if (f.Modal && f.Visible && f.Tag as string != "handled" && !(f is FormGo)) { active = f; break; }
                 }
-                if (active == null || !active.Modal || active.Tag as string == "handled" || next >= handlers.Length) return;
+                if (active == null || active is FormGo || !active.Modal || active.Tag as string == "handled" || next >= handlers.Length) return;
                 active.Tag = "handled";
                 Func<Form, DialogResult> handle = handlers[next++];
                 active.DialogResult = handle(active);
