@@ -33,7 +33,7 @@ namespace City.CaseManager
 
         public void SetStatusText(string text)
         {
-            if (InvokeRequired) { BeginInvoke(new Action<string>(SetStatusText), text); return; }
+            if (InvokeRequired && IsHandleCreated) { BeginInvoke(new Action<string>(SetStatusText), text); return; }
             labelStatus.Text = text;
             labelStatus.Refresh();
         }
@@ -43,7 +43,7 @@ namespace City.CaseManager
         /// </summary>
         public void SetProgress(int progress)
         {
-            if (InvokeRequired) { BeginInvoke(new Action<int>(SetProgress), progress); return; }
+            if (InvokeRequired && IsHandleCreated) { BeginInvoke(new Action<int>(SetProgress), progress); return; }
             progressBar.Value = Math.Max(0, Math.Min(1000, progress));
         }
 

@@ -31,7 +31,7 @@ namespace City.CaseManager.Tests
                 Assert.True(items.All(li => li.Checked));
 
                 string shown = null;
-                Func<Form, DialogResult> view = f => { shown = Ui.Get<TextBox>(f, "textBox").Text; return DialogResult.OK; };
+                Func<Form, DialogResult> view = f => { shown = string.Concat(f.Controls.Cast<Control>().Select(c => c.Text)); return DialogResult.OK; };
                 Ui.Modal(() => Ui.Call(form, "iTestMode_LinkClicked", form, null), box => DialogResult.Yes, view);
                 Assert.Equal("20,10", TestDb.Scalar("select 位置 from 巡查工单"));
                 Assert.Equal("{\"x\":20,\"y\":10}", TestDb.Scalar("select Geometry from CIV_PATROL_KEYPOINT where ID = 1"));
