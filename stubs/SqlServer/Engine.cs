@@ -89,14 +89,16 @@ namespace City.SqlServerStandIn
         public void Begin()
         {
             if (InTransaction) return;
-            Exec("BEGIN IMMEDIATE");
+            try { Exec("BEGIN IMMEDIATE"); }
+            catch (SqliteException e) { throw Failure(e); }
             InTransaction = true;
         }
 
         public void Commit()
         {
             if (!InTransaction) throw new SqlFailure(3902, "The COMMIT TRANSACTION request has no corresponding BEGIN TRANSACTION.");
-            Exec("COMMIT");
+            try { Exec("COMMIT"); }
+            catch (SqliteException e) { throw Failure(e); }
             InTransaction = false;
         }
 
@@ -104,7 +106,8 @@ namespace City.SqlServerStandIn
         {
             if (!InTransaction) throw new SqlFailure(3903, "The ROLLBACK TRANSACTION request has no corresponding BEGIN TRANSACTION.");
             InTransaction = false;
-            Exec("ROLLBACK");
+            try { Exec("ROLLBACK"); }
+            catch (SqliteException) { }   // SQLite has already rolled it back
         }
 
         #endregion
@@ -112,14 +115,22 @@ namespace City.SqlServerStandIn
         /// <summary>Runs a batch; what was done before an error stays in outcomes, the error is thrown.</summary>
         public void Execute(string batch, IDictionary<string, object> args, List<Outcome> outcomes)
         {
+            SqlFailure parseError = null;   // under PARSEONLY the batch is checked to its end, so that SET PARSEONLY OFF is seen
             foreach (List<Tok> toks in SqlRewriter.SplitBatch(batch))
             {
                 Stmt st = SqlRewriter.Rewrite(toks, Database);
                 if (ParseOnly && !(st.Kind == StmtKind.Set && st.Name == "parseonly"))
-                    Parse(st, args);
-                else
-                    Run(st, args, outcomes);
+                {
+                    try { Parse(st, args); }
+                    catch (SqlFailure e) { parseError = parseError ?? e; }
+                }
+                else if (parseError == null || st.Kind == StmtKind.Set)
+                {
+                    try { Run(st, args, outcomes); }
+                    catch (SqliteException e) { throw Failure(e); }
+                }
             }
+            if (parseError != null) throw parseError;
         }
 
         void Run(Stmt st, IDictionary<string, object> args, List<Outcome> outcomes)
@@ -166,6 +177,7 @@ namespace City.SqlServerStandIn
                     AlterColumn(st);
                     break;
                 default:
+                    if (st.Cmd == 0) identityTypes.Clear();   // DDL may change them
                     Prepare(st);
                     long count = -1;
                     foreach (string sql in st.Sql)
@@ -316,6 +328,12 @@ namespace City.SqlServerStandIn
         /// <summary>Attaches the databases and makes the catalog views that the statement names.</summary>
         void Prepare(Stmt st)
         {
+            if (attached.Count + st.Attach.Count(a => !attached.Contains(a)) > 8)   // SQLite attaches at most 10
+                foreach (string db in attached.Where(a => !st.Attach.Contains(a)).ToList())
+                {
+                    Exec("DETACH DATABASE " + Q(db));
+                    attached.Remove(db);
+                }
             foreach (string db in st.Attach) Attach(db);
             foreach (string name in st.Catalogs)
             {

@@ -379,6 +379,8 @@ namespace City.SqlServerStandIn
                 if (item[i].Is("collate") && i + 1 < item.Count) { i++; collate = true; rest.Add(Tok.Raw("COLLATE NOCASE")); continue; }
                 if (item[i].Is("rowguidcol") || item[i].Is("sparse")) continue;
                 rest.Add(item[i]);
+                if (item[i].Is("default") && i + 1 < item.Count && item[i + 1].Kind == TokKind.Word && !item[i + 1].Is("null"))
+                    rest.Add(Tok.Raw("(" + item[++i] + ")"));   // DEFAULT getdate(): SQLite wants an expression in parentheses
             }
             string baseType = type.Split('(')[0];
             if (!collate && TextTypes.Contains(baseType)) rest.Insert(0, Tok.Raw("COLLATE NOCASE"));
@@ -499,6 +501,7 @@ namespace City.SqlServerStandIn
                         i = NextSig(t, n + 1);
                     }
                     else if (w == "current_timestamp") o.Add(Tok.Raw(Now));
+                    else if (call && w == "db_name" && SigIs(t, n + 1, ")")) { o.Add(new Tok(TokKind.Str, CurrentDb)); i = NextSig(t, n + 1); }
                     else if (call && w == "scope_identity") { o.Add(Tok.Raw("last_insert_rowid()")); i = NextSig(t, n + 1); }
                     else if (call && w == "isnull") o.Add(Tok.Raw("ifnull"));
                     else if (call && (w == "len" || w == "datalength")) o.Add(Tok.Raw("length"));
@@ -542,11 +545,7 @@ namespace City.SqlServerStandIn
             {
                 var o = new List<Tok>();
                 if (w == "convert" && args.Count >= 2)
-                {
-                    o.Add(Tok.Raw("CAST("));
-                    o.AddRange(Pass(args[1]));
-                    o.Add(Tok.Raw(" AS " + CastType(args[0]) + ")"));
-                }
+                    Cast(o, args[1], args[0]);
                 else if (w == "cast" && args.Count == 1)
                 {
                     var a = args[0];
@@ -557,15 +556,8 @@ namespace City.SqlServerStandIn
                         else if (a[i].IsOp(")")) depth--;
                         else if (depth == 0 && a[i].Is("as")) asAt = i;
                     }
-                    o.Add(Tok.Raw("CAST("));
-                    if (asAt < 0) o.AddRange(Pass(a));
-                    else
-                    {
-                        o.AddRange(Pass(a.GetRange(0, asAt)));
-                        o.Add(Tok.Raw(" AS " + CastType(a.GetRange(asAt + 1, a.Count - asAt - 1)) + ")"));
-                        return o;
-                    }
-                    o.Add(Tok.Raw(")"));
+                    if (asAt < 0) { o.Add(Tok.Raw("CAST(")); o.AddRange(Pass(a)); o.Add(Tok.Raw(")")); }
+                    else Cast(o, a.GetRange(0, asAt), a.GetRange(asAt + 1, a.Count - asAt - 1));
                 }
                 else if (w == "object_name" && args.Count == 1)
                 {
@@ -601,17 +593,27 @@ namespace City.SqlServerStandIn
                 return o;
             }
 
-            /// <summary>CAST target: dates and long texts stay text in SQLite.</summary>
-            static string CastType(List<Tok> type)
+            /// <summary>CAST(expr AS type); a text of a given length is cut to it, as convert(varchar(10), getdate(), 120) is.</summary>
+            void Cast(List<Tok> o, List<Tok> expr, List<Tok> type)
             {
                 var sig = Sig(type);
+                int length;
+                bool cut = sig.Count == 4 && sig[0].Lower.Contains("char") && sig[1].IsOp("(") && int.TryParse(sig[2].Text, out length);
+                o.Add(Tok.Raw(cut ? "substr(CAST(" : "CAST("));
+                o.AddRange(Pass(expr));
+                o.Add(Tok.Raw(" AS " + CastType(sig) + (cut ? "), 1, " + sig[2].Text + ")" : ")")));
+            }
+
+            /// <summary>CAST target: dates and long texts stay text in SQLite.</summary>
+            static string CastType(List<Tok> sig)
+            {
                 if (sig.Count == 0) return "TEXT";
                 string t = sig[0].Lower;
                 if (t.Contains("char") || t.Contains("text") || t.StartsWith("date") || t == "smalldatetime" || t == "time" || t == "uniqueidentifier" || t == "xml" || t == "sysname") return "TEXT";
                 if (t.Contains("int") || t == "bit") return "INTEGER";
                 if (t == "float" || t == "real" || t == "decimal" || t == "numeric" || t.Contains("money")) return "REAL";
                 if (t.Contains("binary") || t == "image") return "BLOB";
-                return Join(type);
+                return Join(Spaced(sig));
             }
 
             /// <summary>Catalog views and database prefixes; null when the name stays as written.</summary>
