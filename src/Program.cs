@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace City.CaseManager
 {
-    public static class Program
+    static class Program
     {
         [STAThread]
         static void Main()
