@@ -75,6 +75,11 @@ namespace City.CaseManager
             ReloadTables();
         }
 
+        void iTransform_Click(object sender, EventArgs e)
+        {
+            new FormTransform().ShowDialog(this);
+        }
+
         void iFlows_Click(object sender, EventArgs e)
         {
             new FormFlows().ShowDialog(this);
@@ -82,6 +87,7 @@ namespace City.CaseManager
 
         private ToolStrip toolStrip;
         private ToolStripButton iCheckTables;
+        private ToolStripButton iTransform;
         private ToolStripButton iFlows;
         private SplitContainer splitContainer;
         private ListView listViewTables;
@@ -101,6 +107,7 @@ namespace City.CaseManager
         {
             this.toolStrip = new System.Windows.Forms.ToolStrip();
             this.iCheckTables = new System.Windows.Forms.ToolStripButton();
+            this.iTransform = new System.Windows.Forms.ToolStripButton();
             this.iFlows = new System.Windows.Forms.ToolStripButton();
             this.splitContainer = new System.Windows.Forms.SplitContainer();
             this.listViewTables = new System.Windows.Forms.ListView();
@@ -125,6 +132,7 @@ namespace City.CaseManager
             // 
             this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.iCheckTables,
+            this.iTransform,
             this.iFlows});
             this.toolStrip.Location = new System.Drawing.Point(0, 0);
             this.toolStrip.Name = "toolStrip";
@@ -137,6 +145,13 @@ namespace City.CaseManager
             this.iCheckTables.Name = "iCheckTables";
             this.iCheckTables.Text = "检查数据表";
             this.iCheckTables.Click += new System.EventHandler(this.iCheckTables_Click);
+            // 
+            // iTransform
+            // 
+            this.iTransform.Image = global::City.CaseManager.Properties.Resources.Note;
+            this.iTransform.Name = "iTransform";
+            this.iTransform.Text = "坐标转换";
+            this.iTransform.Click += new System.EventHandler(this.iTransform_Click);
             // 
             // iFlows
             // 
