@@ -80,9 +80,15 @@ namespace City.CaseManager
             new FormTransform().ShowDialog(this);
         }
 
+        void iFlows_Click(object sender, EventArgs e)
+        {
+            new FormFlows().ShowDialog(this);
+        }
+
         private ToolStrip toolStrip;
         private ToolStripButton iCheckTables;
         private ToolStripButton iTransform;
+        private ToolStripButton iFlows;
         private SplitContainer splitContainer;
         private ListView listViewTables;
         private ColumnHeader columnTableID;
@@ -102,6 +108,7 @@ namespace City.CaseManager
             this.toolStrip = new System.Windows.Forms.ToolStrip();
             this.iCheckTables = new System.Windows.Forms.ToolStripButton();
             this.iTransform = new System.Windows.Forms.ToolStripButton();
+            this.iFlows = new System.Windows.Forms.ToolStripButton();
             this.splitContainer = new System.Windows.Forms.SplitContainer();
             this.listViewTables = new System.Windows.Forms.ListView();
             this.columnTableID = new System.Windows.Forms.ColumnHeader();
@@ -125,7 +132,8 @@ namespace City.CaseManager
             // 
             this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.iCheckTables,
-            this.iTransform});
+            this.iTransform,
+            this.iFlows});
             this.toolStrip.Location = new System.Drawing.Point(0, 0);
             this.toolStrip.Name = "toolStrip";
             this.toolStrip.Size = new System.Drawing.Size(884, 25);
@@ -144,6 +152,13 @@ namespace City.CaseManager
             this.iTransform.Name = "iTransform";
             this.iTransform.Text = "坐标转换";
             this.iTransform.Click += new System.EventHandler(this.iTransform_Click);
+            // 
+            // iFlows
+            // 
+            this.iFlows.Image = global::City.CaseManager.Properties.Resources.Node;
+            this.iFlows.Name = "iFlows";
+            this.iFlows.Text = "流程";
+            this.iFlows.Click += new System.EventHandler(this.iFlows_Click);
             // 
             // splitContainer
             // 
