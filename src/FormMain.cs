@@ -75,8 +75,14 @@ namespace City.CaseManager
             ReloadTables();
         }
 
+        void iReports_Click(object sender, EventArgs e)
+        {
+            new FormReports().ShowDialog(this);
+        }
+
         private ToolStrip toolStrip;
         private ToolStripButton iCheckTables;
+        private ToolStripButton iReports;
         private SplitContainer splitContainer;
         private ListView listViewTables;
         private ColumnHeader columnTableID;
@@ -95,6 +101,7 @@ namespace City.CaseManager
         {
             this.toolStrip = new System.Windows.Forms.ToolStrip();
             this.iCheckTables = new System.Windows.Forms.ToolStripButton();
+            this.iReports = new System.Windows.Forms.ToolStripButton();
             this.splitContainer = new System.Windows.Forms.SplitContainer();
             this.listViewTables = new System.Windows.Forms.ListView();
             this.columnTableID = new System.Windows.Forms.ColumnHeader();
@@ -117,7 +124,8 @@ namespace City.CaseManager
             // toolStrip
             // 
             this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.iCheckTables});
+            this.iCheckTables,
+            this.iReports});
             this.toolStrip.Location = new System.Drawing.Point(0, 0);
             this.toolStrip.Name = "toolStrip";
             this.toolStrip.Size = new System.Drawing.Size(884, 25);
@@ -129,6 +137,12 @@ namespace City.CaseManager
             this.iCheckTables.Name = "iCheckTables";
             this.iCheckTables.Text = "检查数据表";
             this.iCheckTables.Click += new System.EventHandler(this.iCheckTables_Click);
+            // 
+            // iReports
+            // 
+            this.iReports.Name = "iReports";
+            this.iReports.Text = "报表";
+            this.iReports.Click += new System.EventHandler(this.iReports_Click);
             // 
             // splitContainer
             // 

@@ -206,6 +206,7 @@ namespace City.CaseManager
 
 		private void richTextBoxExpress_TextChanged(object sender, EventArgs e)
 		{
+			if (_neededClauses == null) return;
 			_view.Express = richTextBoxExpress.Text.Trim();
 			string[] clauses = _view.NeededClauses;
 
