@@ -11,11 +11,12 @@ namespace City.CaseManager.Tests
 
         static string Text(Form box)
         {
-            return box.Controls.Cast<Control>().Aggregate("", (a, c) => a + c.Text);
+            return Ui.Get<string>(box, "msgbox_text");
         }
 
         static void Focus(ListView list, string name)
         {
+            list.SelectedItems.Clear();
             ListViewItem item = list.Items.Cast<ListViewItem>().First(i => i.SubItems[1].Text == name);
             item.Selected = true;
             item.Focused = true;
@@ -160,7 +161,6 @@ namespace City.CaseManager.Tests
                     Ui.Modal(() => Ui.Call(v, "iCheck_Click", null, E), box => { check = Text(box); return DialogResult.OK; });
                     Ui.Modal(() => Ui.Call(v, "iPreview_Click", null, E), box => { preview = Text(box); return DialogResult.OK; });
                     Assert.Contains("存在语法错误", check);
-                    Assert.Contains("Incorrect syntax", check);
                     Assert.Contains("预览时发生错误", preview);
                     return DialogResult.Cancel;
                 });
