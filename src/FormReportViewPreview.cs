@@ -37,10 +37,12 @@ namespace City.CaseManager
 		#region Windows Form Designer generated code
 
 		private DataGridView dataGridView;
+		private Button iClose;
 
 		private void InitializeComponent()
 		{
 			this.dataGridView = new System.Windows.Forms.DataGridView();
+			this.iClose = new System.Windows.Forms.Button();
 			((System.ComponentModel.ISupportInitialize)(this.dataGridView)).BeginInit();
 			this.SuspendLayout();
 			// 
@@ -48,17 +50,34 @@ namespace City.CaseManager
 			// 
 			this.dataGridView.AllowUserToAddRows = false;
 			this.dataGridView.AllowUserToDeleteRows = false;
-			this.dataGridView.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.dataGridView.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+			| System.Windows.Forms.AnchorStyles.Left)
+			| System.Windows.Forms.AnchorStyles.Right)));
+			this.dataGridView.Location = new System.Drawing.Point(12, 12);
+			this.dataGridView.Size = new System.Drawing.Size(776, 397);
 			this.dataGridView.Name = "dataGridView";
 			this.dataGridView.ReadOnly = true;
 			this.dataGridView.TabIndex = 0;
 			// 
+			// iClose
+			// 
+			this.iClose.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+			this.iClose.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.iClose.Location = new System.Drawing.Point(713, 415);
+			this.iClose.Name = "iClose";
+			this.iClose.Size = new System.Drawing.Size(75, 23);
+			this.iClose.TabIndex = 1;
+			this.iClose.Text = "关闭";
+			this.iClose.UseVisualStyleBackColor = true;
+			// 
 			// FormReportViewPreview
 			// 
+			this.CancelButton = this.iClose;
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(800, 450);
 			this.Controls.Add(this.dataGridView);
+			this.Controls.Add(this.iClose);
 			this.MinimizeBox = false;
 			this.Name = "FormReportViewPreview";
 			this.ShowIcon = false;
