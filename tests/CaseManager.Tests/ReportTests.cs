@@ -9,11 +9,6 @@ namespace City.CaseManager.Tests
     {
         static readonly EventArgs E = EventArgs.Empty;
 
-        static string Text(Form box)
-        {
-            return Ui.Get<string>(box, "msgbox_text");
-        }
-
         static void Focus(ListView list, string name)
         {
             list.SelectedItems.Clear();
@@ -142,7 +137,7 @@ namespace City.CaseManager.Tests
                 {
                     Assert.Equal("and 方案名 = {0}", Ui.Get<ListView>(v, "listViewClauses").Items[0].SubItems[4].Text);
                     string shown = null;
-                    Ui.Modal(() => Ui.Call(v, "iCheck_Click", null, E), box => { shown = Text(box); return DialogResult.OK; });
+                    Ui.Modal(() => Ui.Call(v, "iCheck_Click", null, E), box => { shown = Ui.MessageText(box); return DialogResult.OK; });
                     Assert.Contains("没有语法错误", shown);
                     int rows = -1;
                     Ui.Modal(() => Ui.Call(v, "iPreview_Click", null, E), p =>
@@ -158,8 +153,8 @@ namespace City.CaseManager.Tests
                 Ui.Modal(() => Ui.Call(form, "iEditView_Click", null, E), v =>
                 {
                     string check = null, preview = null;
-                    Ui.Modal(() => Ui.Call(v, "iCheck_Click", null, E), box => { check = Text(box); return DialogResult.OK; });
-                    Ui.Modal(() => Ui.Call(v, "iPreview_Click", null, E), box => { preview = Text(box); return DialogResult.OK; });
+                    Ui.Modal(() => Ui.Call(v, "iCheck_Click", null, E), box => { check = Ui.MessageText(box); return DialogResult.OK; });
+                    Ui.Modal(() => Ui.Call(v, "iPreview_Click", null, E), box => { preview = Ui.MessageText(box); return DialogResult.OK; });
                     Assert.Contains("存在语法错误", check);
                     Assert.Contains("预览时发生错误", preview);
                     return DialogResult.Cancel;
