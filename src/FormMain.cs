@@ -85,10 +85,16 @@ namespace City.CaseManager
             new FormFlows().ShowDialog(this);
         }
 
+        void iReports_Click(object sender, EventArgs e)
+        {
+            new FormReports().ShowDialog(this);
+        }
+
         private ToolStrip toolStrip;
         private ToolStripButton iCheckTables;
         private ToolStripButton iTransform;
         private ToolStripButton iFlows;
+        private ToolStripButton iReports;
         private SplitContainer splitContainer;
         private ListView listViewTables;
         private ColumnHeader columnTableID;
@@ -109,6 +115,7 @@ namespace City.CaseManager
             this.iCheckTables = new System.Windows.Forms.ToolStripButton();
             this.iTransform = new System.Windows.Forms.ToolStripButton();
             this.iFlows = new System.Windows.Forms.ToolStripButton();
+            this.iReports = new System.Windows.Forms.ToolStripButton();
             this.splitContainer = new System.Windows.Forms.SplitContainer();
             this.listViewTables = new System.Windows.Forms.ListView();
             this.columnTableID = new System.Windows.Forms.ColumnHeader();
@@ -133,7 +140,8 @@ namespace City.CaseManager
             this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.iCheckTables,
             this.iTransform,
-            this.iFlows});
+            this.iFlows,
+            this.iReports});
             this.toolStrip.Location = new System.Drawing.Point(0, 0);
             this.toolStrip.Name = "toolStrip";
             this.toolStrip.Size = new System.Drawing.Size(884, 25);
@@ -159,6 +167,12 @@ namespace City.CaseManager
             this.iFlows.Name = "iFlows";
             this.iFlows.Text = "流程";
             this.iFlows.Click += new System.EventHandler(this.iFlows_Click);
+            // 
+            // iReports
+            // 
+            this.iReports.Name = "iReports";
+            this.iReports.Text = "报表";
+            this.iReports.Click += new System.EventHandler(this.iReports_Click);
             // 
             // splitContainer
             // 
