@@ -447,12 +447,12 @@ namespace City.CaseManager
 
         /// <summary>
         /// 养护反馈项; id 为 0、curingName 为 null 时不作筛选;
-        /// filterItems 取按过滤条件的项, equipmentItems 取按设备的项
+        /// filterItems 取按过滤条件的项 (不按设备, 条件可空), equipmentItems 取按设备的项
         /// </summary>
         public static IEnumerable<Feedback> QueryFeedbacks(int id, string curingName, bool filterItems, bool equipmentItems)
         {
             return Query("select * from 设备养护反馈配置表 where (@id = 0 or ID = @id) and (@name is null or 业务名称 = @name) " +
-                "and ((@filter = 1 and ISNULL(过滤条件字段, '') <> '') or (@equipment = 1 and ISNULL(设备名称, '') <> '')) order by ID",
+                "and ((@filter = 1 and ISNULL(设备名称, '') = '') or (@equipment = 1 and ISNULL(设备名称, '') <> '')) order by ID",
                 ReadFeedback, "@id", id, "@name", curingName, "@filter", filterItems ? 1 : 0, "@equipment", equipmentItems ? 1 : 0);
         }
 

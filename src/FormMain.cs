@@ -75,8 +75,20 @@ namespace City.CaseManager
             ReloadTables();
         }
 
+        void iLedgers_Click(object sender, EventArgs e)
+        {
+            new FormLedgers().ShowDialog(this);
+        }
+
+        void iCurings_Click(object sender, EventArgs e)
+        {
+            new FormCurings().ShowDialog(this);
+        }
+
         private ToolStrip toolStrip;
         private ToolStripButton iCheckTables;
+        private ToolStripButton iLedgers;
+        private ToolStripButton iCurings;
         private SplitContainer splitContainer;
         private ListView listViewTables;
         private ColumnHeader columnTableID;
@@ -95,6 +107,8 @@ namespace City.CaseManager
         {
             this.toolStrip = new System.Windows.Forms.ToolStrip();
             this.iCheckTables = new System.Windows.Forms.ToolStripButton();
+            this.iLedgers = new System.Windows.Forms.ToolStripButton();
+            this.iCurings = new System.Windows.Forms.ToolStripButton();
             this.splitContainer = new System.Windows.Forms.SplitContainer();
             this.listViewTables = new System.Windows.Forms.ListView();
             this.columnTableID = new System.Windows.Forms.ColumnHeader();
@@ -117,7 +131,9 @@ namespace City.CaseManager
             // toolStrip
             // 
             this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.iCheckTables});
+            this.iCheckTables,
+            this.iLedgers,
+            this.iCurings});
             this.toolStrip.Location = new System.Drawing.Point(0, 0);
             this.toolStrip.Name = "toolStrip";
             this.toolStrip.Size = new System.Drawing.Size(884, 25);
@@ -129,6 +145,20 @@ namespace City.CaseManager
             this.iCheckTables.Name = "iCheckTables";
             this.iCheckTables.Text = "检查数据表";
             this.iCheckTables.Click += new System.EventHandler(this.iCheckTables_Click);
+            // 
+            // iLedgers
+            // 
+            this.iLedgers.Image = global::City.CaseManager.Properties.Resources.Note;
+            this.iLedgers.Name = "iLedgers";
+            this.iLedgers.Text = "台账";
+            this.iLedgers.Click += new System.EventHandler(this.iLedgers_Click);
+            // 
+            // iCurings
+            // 
+            this.iCurings.Image = global::City.CaseManager.Properties.Resources.Clock;
+            this.iCurings.Name = "iCurings";
+            this.iCurings.Text = "养护";
+            this.iCurings.Click += new System.EventHandler(this.iCurings_Click);
             // 
             // splitContainer
             // 

@@ -62,6 +62,7 @@ namespace City.CaseManager
             this.columnParents,
             this.columnGisLayer,
             this.columnGisFilter});
+            this.listViewLedgers.ContextMenuStrip = this.contextMenuStrip1;
             this.listViewLedgers.Dock = System.Windows.Forms.DockStyle.Fill;
             this.listViewLedgers.FullRowSelect = true;
             this.listViewLedgers.Location = new System.Drawing.Point(0, 25);
