@@ -66,6 +66,8 @@ namespace City.CaseManager
             {
                 foreach (Field f in Access.QueryFields(ledgerTable))
                     comboBoxFilterField.Items.Add(f.Name);
+                foreach (Field f in Access.QueryUnattachedFields(ledgerTable))
+                    comboBoxFilterField.Items.Add(f.Name);
             }
             foreach (Table t in Access.QueryTables())
                 comboBoxTable.Items.Add(t);
