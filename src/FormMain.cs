@@ -85,10 +85,16 @@ namespace City.CaseManager
             new FormCurings().ShowDialog(this);
         }
 
+        void iTransform_Click(object sender, EventArgs e)
+        {
+            new FormTransform().ShowDialog(this);
+        }
+
         private ToolStrip toolStrip;
         private ToolStripButton iCheckTables;
         private ToolStripButton iLedgers;
         private ToolStripButton iCurings;
+        private ToolStripButton iTransform;
         private SplitContainer splitContainer;
         private ListView listViewTables;
         private ColumnHeader columnTableID;
@@ -109,6 +115,7 @@ namespace City.CaseManager
             this.iCheckTables = new System.Windows.Forms.ToolStripButton();
             this.iLedgers = new System.Windows.Forms.ToolStripButton();
             this.iCurings = new System.Windows.Forms.ToolStripButton();
+            this.iTransform = new System.Windows.Forms.ToolStripButton();
             this.splitContainer = new System.Windows.Forms.SplitContainer();
             this.listViewTables = new System.Windows.Forms.ListView();
             this.columnTableID = new System.Windows.Forms.ColumnHeader();
@@ -133,7 +140,8 @@ namespace City.CaseManager
             this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.iCheckTables,
             this.iLedgers,
-            this.iCurings});
+            this.iCurings,
+            this.iTransform});
             this.toolStrip.Location = new System.Drawing.Point(0, 0);
             this.toolStrip.Name = "toolStrip";
             this.toolStrip.Size = new System.Drawing.Size(884, 25);
@@ -159,6 +167,13 @@ namespace City.CaseManager
             this.iCurings.Name = "iCurings";
             this.iCurings.Text = "养护";
             this.iCurings.Click += new System.EventHandler(this.iCurings_Click);
+            // 
+            // iTransform
+            // 
+            this.iTransform.Image = global::City.CaseManager.Properties.Resources.Note;
+            this.iTransform.Name = "iTransform";
+            this.iTransform.Text = "坐标转换";
+            this.iTransform.Click += new System.EventHandler(this.iTransform_Click);
             // 
             // splitContainer
             // 
