@@ -179,7 +179,7 @@ namespace City.CaseManager.Tests
             Access.AddCuring(new Curing { Name = "阀门养护", LedgerTable = "阀门台账", TaskTable = "养护任务" });
             using (FormLedger form = new FormLedger())
             {
-                form.LoadTables();
+                Ui.Call(form, "FormLedger_Load", form, EventArgs.Empty);
                 Assert.NotEqual("阀门台账", Ui.Get<ComboBox>(form, "comboBoxTable").Text);
                 Assert.NotEqual("", Ui.Get<ComboBox>(form, "comboBoxTable").Text);
             }

@@ -165,7 +165,7 @@ namespace City.CaseManager
             textBoxTypes.Text = this.Curing.Types;
             textBoxEvents.Text = this.Curing.RelativeEvents;
             textBoxRoles.Text = DisplayFields(this.Curing.Roles);
-            comboBoxLedgerTable.Text = this.Curing.LedgerTable;
+            comboBoxLedgerTable.Text = this.Curing.LedgerTable ?? comboBoxLedgerTable.Text;
             checkBoxLedgerAddable.Checked = this.Curing.LedgerAddable;
             checkBoxLedgerEditable.Checked = this.Curing.LedgerEditable;
             checkBoxLedgerEditableForMobile.Checked = this.Curing.LedgerEditableForMobile;
@@ -175,7 +175,7 @@ namespace City.CaseManager
             checkBoxLedgerFromGis.Checked = this.Curing.LedgerFromGis;
             textBoxLedgerGisLayer.Text = this.Curing.LedgerGisLayer;
             textBoxLedgerGisFilter.Text = this.Curing.LedgerGisFilter;
-            comboBoxTaskTable.Text = this.Curing.TaskTable;
+            comboBoxTaskTable.Text = this.Curing.TaskTable ?? comboBoxTaskTable.Text;
             radioTaskAutoDispatch0.Checked = true;
             radioTaskAutoDispatch1.Checked = this.Curing.TaskAutoDispatch == 1;
             radioTaskAutoDispatch2.Checked = this.Curing.TaskAutoDispatch == 2;

@@ -75,7 +75,7 @@ namespace City.CaseManager
         {
             textBoxName.Text = Ledger.Name;
             comboBoxType.Text = Ledger.Type;
-            comboBoxTable.Text = Ledger.TableName;
+            comboBoxTable.Text = Ledger.TableName ?? comboBoxTable.Text;
             textBoxFields.Text = DisplayFields(Ledger.Fields);
             textBoxListFields.Text = DisplayFields(Ledger.ListFields);
             textBoxParents.Text = DisplayFields(Ledger.Parents);
