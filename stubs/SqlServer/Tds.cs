@@ -51,6 +51,7 @@ namespace City.SqlServerStandIn
                     var w = new TokenWriter();
                     lock (this)
                     {
+                        if (engine == null && type != 0x12 && type != 0x10) return;   // no login yet
                         if (engine != null && (status & 0x18) != 0 && type != 0x06)
                         {
                             engine.Reset((status & 0x10) != 0);
@@ -79,6 +80,7 @@ namespace City.SqlServerStandIn
             catch (IOException) { }
             catch (SocketException) { }
             catch (ObjectDisposedException) { }
+            catch (System.Threading.ThreadAbortException) { }
             catch (Exception e) { Console.Error.WriteLine("SqlServer stand-in: session " + spid + " ended: " + e); }
             finally
             {
@@ -242,7 +244,7 @@ namespace City.SqlServerStandIn
                         w.Result(o);
                         break;
                     case OutcomeKind.BeginTran:
-                        transaction = ++lastTransaction;
+                        transaction = System.Threading.Interlocked.Increment(ref lastTransaction);
                         w.EnvChange(8, BitConverter.GetBytes(transaction), new byte[0]);
                         break;
                     case OutcomeKind.CommitTran:
@@ -314,7 +316,7 @@ namespace City.SqlServerStandIn
                 if (request == 5)
                 {
                     engine.Begin();
-                    transaction = ++lastTransaction;
+                    transaction = System.Threading.Interlocked.Increment(ref lastTransaction);
                     w.EnvChange(8, BitConverter.GetBytes(transaction), new byte[0]);
                 }
                 else if (request == 7 || request == 8)
@@ -328,7 +330,7 @@ namespace City.SqlServerStandIn
                     if (beginNew)
                     {
                         engine.Begin();
-                        transaction = ++lastTransaction;
+                        transaction = System.Threading.Interlocked.Increment(ref lastTransaction);
                         w.EnvChange(8, BitConverter.GetBytes(transaction), new byte[0]);
                     }
                 }

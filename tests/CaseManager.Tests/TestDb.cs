@@ -24,7 +24,7 @@ namespace City.CaseManager.Tests
         {
             get
             {
-                string dir = AppDomain.CurrentDomain.BaseDirectory;
+                string dir = Path.GetDirectoryName(typeof(TestDb).Assembly.Location);
                 while (!File.Exists(Path.Combine(dir, "stubs/SqlServer/workflow.sql")))
                     dir = Path.GetDirectoryName(dir);
                 return dir;
@@ -129,6 +129,14 @@ namespace City.CaseManager.Tests
         }
 
         /// <summary>
+        /// 消息框显示的文字
+        /// </summary>
+        public static string MessageText(Form box)
+        {
+            return Get<string>(box, "msgbox_text");
+        }
+
+        /// <summary>
         /// 调用 open (其中会弹出模态窗口或消息框), 每个弹出的窗口依次交给 handlers 处理;
         /// 处理者设置控件后返回要关闭窗口所用的按钮结果
         /// </summary>
@@ -141,9 +149,9 @@ namespace City.CaseManager.Tests
                 Form active = Form.ActiveForm;
                 foreach (Form f in Application.OpenForms)
                 {
-                    if (f.Modal && f.Visible && f.Tag as string != "handled") { active = f; break; }
+                    if (f.Modal && f.Visible && f.Tag as string != "handled" && !(f is FormGo)) { active = f; break; }
                 }
-                if (active == null || !active.Modal || active.Tag as string == "handled" || next >= handlers.Length) return;
+                if (active == null || active is FormGo || !active.Modal || active.Tag as string == "handled" || next >= handlers.Length) return;
                 active.Tag = "handled";
                 Func<Form, DialogResult> handle = handlers[next++];
                 active.DialogResult = handle(active);
