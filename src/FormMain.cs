@@ -75,6 +75,16 @@ namespace City.CaseManager
             ReloadTables();
         }
 
+        void iLedgers_Click(object sender, EventArgs e)
+        {
+            new FormLedgers().ShowDialog(this);
+        }
+
+        void iCurings_Click(object sender, EventArgs e)
+        {
+            new FormCurings().ShowDialog(this);
+        }
+
         void iTransform_Click(object sender, EventArgs e)
         {
             new FormTransform().ShowDialog(this);
@@ -92,6 +102,8 @@ namespace City.CaseManager
 
         private ToolStrip toolStrip;
         private ToolStripButton iCheckTables;
+        private ToolStripButton iLedgers;
+        private ToolStripButton iCurings;
         private ToolStripButton iTransform;
         private ToolStripButton iFlows;
         private ToolStripButton iReports;
@@ -113,6 +125,8 @@ namespace City.CaseManager
         {
             this.toolStrip = new System.Windows.Forms.ToolStrip();
             this.iCheckTables = new System.Windows.Forms.ToolStripButton();
+            this.iLedgers = new System.Windows.Forms.ToolStripButton();
+            this.iCurings = new System.Windows.Forms.ToolStripButton();
             this.iTransform = new System.Windows.Forms.ToolStripButton();
             this.iFlows = new System.Windows.Forms.ToolStripButton();
             this.iReports = new System.Windows.Forms.ToolStripButton();
@@ -139,6 +153,8 @@ namespace City.CaseManager
             // 
             this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.iCheckTables,
+            this.iLedgers,
+            this.iCurings,
             this.iTransform,
             this.iFlows,
             this.iReports});
@@ -153,6 +169,20 @@ namespace City.CaseManager
             this.iCheckTables.Name = "iCheckTables";
             this.iCheckTables.Text = "检查数据表";
             this.iCheckTables.Click += new System.EventHandler(this.iCheckTables_Click);
+            // 
+            // iLedgers
+            // 
+            this.iLedgers.Image = global::City.CaseManager.Properties.Resources.Note;
+            this.iLedgers.Name = "iLedgers";
+            this.iLedgers.Text = "台账";
+            this.iLedgers.Click += new System.EventHandler(this.iLedgers_Click);
+            // 
+            // iCurings
+            // 
+            this.iCurings.Image = global::City.CaseManager.Properties.Resources.Clock;
+            this.iCurings.Name = "iCurings";
+            this.iCurings.Text = "养护";
+            this.iCurings.Click += new System.EventHandler(this.iCurings_Click);
             // 
             // iTransform
             // 
