@@ -80,15 +80,39 @@ namespace City.CaseManager
             new FormTableSync().ShowDialog(this);
         }
 
+        void iLedgers_Click(object sender, EventArgs e)
+        {
+            new FormLedgers().ShowDialog(this);
+        }
+
+        void iCurings_Click(object sender, EventArgs e)
+        {
+            new FormCurings().ShowDialog(this);
+        }
+
         void iTransform_Click(object sender, EventArgs e)
         {
             new FormTransform().ShowDialog(this);
         }
 
+        void iFlows_Click(object sender, EventArgs e)
+        {
+            new FormFlows().ShowDialog(this);
+        }
+
+        void iReports_Click(object sender, EventArgs e)
+        {
+            new FormReports().ShowDialog(this);
+        }
+
         private ToolStrip toolStrip;
         private ToolStripButton iCheckTables;
         private ToolStripButton iTableSync;
+        private ToolStripButton iLedgers;
+        private ToolStripButton iCurings;
         private ToolStripButton iTransform;
+        private ToolStripButton iFlows;
+        private ToolStripButton iReports;
         private SplitContainer splitContainer;
         private ListView listViewTables;
         private ColumnHeader columnTableID;
@@ -108,7 +132,11 @@ namespace City.CaseManager
             this.toolStrip = new System.Windows.Forms.ToolStrip();
             this.iCheckTables = new System.Windows.Forms.ToolStripButton();
             this.iTableSync = new System.Windows.Forms.ToolStripButton();
+            this.iLedgers = new System.Windows.Forms.ToolStripButton();
+            this.iCurings = new System.Windows.Forms.ToolStripButton();
             this.iTransform = new System.Windows.Forms.ToolStripButton();
+            this.iFlows = new System.Windows.Forms.ToolStripButton();
+            this.iReports = new System.Windows.Forms.ToolStripButton();
             this.splitContainer = new System.Windows.Forms.SplitContainer();
             this.listViewTables = new System.Windows.Forms.ListView();
             this.columnTableID = new System.Windows.Forms.ColumnHeader();
@@ -133,7 +161,11 @@ namespace City.CaseManager
             this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.iCheckTables,
             this.iTableSync,
-            this.iTransform});
+            this.iLedgers,
+            this.iCurings,
+            this.iTransform,
+            this.iFlows,
+            this.iReports});
             this.toolStrip.Location = new System.Drawing.Point(0, 0);
             this.toolStrip.Name = "toolStrip";
             this.toolStrip.Size = new System.Drawing.Size(884, 25);
@@ -152,12 +184,39 @@ namespace City.CaseManager
             this.iTableSync.Text = "同步";
             this.iTableSync.Click += new System.EventHandler(this.iTableSync_Click);
             // 
+            // iLedgers
+            // 
+            this.iLedgers.Image = global::City.CaseManager.Properties.Resources.Note;
+            this.iLedgers.Name = "iLedgers";
+            this.iLedgers.Text = "台账";
+            this.iLedgers.Click += new System.EventHandler(this.iLedgers_Click);
+            // 
+            // iCurings
+            // 
+            this.iCurings.Image = global::City.CaseManager.Properties.Resources.Clock;
+            this.iCurings.Name = "iCurings";
+            this.iCurings.Text = "养护";
+            this.iCurings.Click += new System.EventHandler(this.iCurings_Click);
+            // 
             // iTransform
             // 
             this.iTransform.Image = global::City.CaseManager.Properties.Resources.Note;
             this.iTransform.Name = "iTransform";
             this.iTransform.Text = "坐标转换";
             this.iTransform.Click += new System.EventHandler(this.iTransform_Click);
+            // 
+            // iFlows
+            // 
+            this.iFlows.Image = global::City.CaseManager.Properties.Resources.Node;
+            this.iFlows.Name = "iFlows";
+            this.iFlows.Text = "流程";
+            this.iFlows.Click += new System.EventHandler(this.iFlows_Click);
+            // 
+            // iReports
+            // 
+            this.iReports.Name = "iReports";
+            this.iReports.Text = "报表";
+            this.iReports.Click += new System.EventHandler(this.iReports_Click);
             // 
             // splitContainer
             // 
