@@ -116,7 +116,7 @@ namespace City.CaseManager.Tests
                 ComboBox destination = Ui.Get<ComboBox>(form, "comboBoxDestination");
                 destination.Items.Insert(1, new ConnectionContent { DataSource = "127.0.0.1,1", UserID = "sa", Password = "sa", InitialCatalog = dest });
                 string shown = null;
-                Ui.Modal(() => destination.SelectedIndex = 1, box => { shown = box.Controls.Cast<Control>().Aggregate("", (s, c) => s + c.Text); return DialogResult.OK; });
+                Ui.Modal(() => destination.SelectedIndex = 1, box => { shown = Ui.MessageText(box); return DialogResult.OK; });
                 Assert.NotEmpty(shown);
                 Assert.Equal("<请选择>", destination.SelectedItem);
                 Assert.Equal(src, Access.Connection.Database);
