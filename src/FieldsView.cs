@@ -300,7 +300,7 @@ namespace City.CaseManager
         /// </summary>
         private string getSpell(string cnChar)
         {
-            byte[] arrCN = Encoding.Default.GetBytes(cnChar);
+            byte[] arrCN = Encoding.GetEncoding("GB2312").GetBytes(cnChar);
             if (arrCN.Length > 1)
             {
                 int area = (short)arrCN[0];
@@ -317,7 +317,7 @@ namespace City.CaseManager
                     if (areacode[i] <= code && code < max)
                     {
                         byte[] result = { (byte)(65 + i) };
-                        return Encoding.Default.GetString(result);
+                        return Encoding.GetEncoding("GB2312").GetString(result);
                     }
                 }
                 return cnChar;

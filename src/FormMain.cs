@@ -69,6 +69,63 @@ namespace City.CaseManager
             ReloadFields();
         }
 
+        void SelectTable(Table table)
+        {
+            foreach (ListViewItem item in listViewTables.Items)
+            {
+                if (((Table)item.Tag).ID != table.ID) continue;
+                item.Selected = true;
+                item.EnsureVisible();
+            }
+        }
+
+        void iAttachTable_Click(object sender, EventArgs e)
+        {
+            using (FormAttachTable form = new FormAttachTable())
+            {
+                if (form.ShowDialog(this) != DialogResult.OK) return;
+                ReloadTables();
+                SelectTable(form.AttachedTable);
+            }
+        }
+
+        void iCreateTable_Click(object sender, EventArgs e)
+        {
+            using (FormCreateTable form = new FormCreateTable())
+            {
+                if (form.ShowDialog(this) != DialogResult.OK || form.CreatedTable == null) return;
+                ReloadTables();
+                SelectTable(form.CreatedTable);
+            }
+        }
+
+        void iAttachFields_Click(object sender, EventArgs e)
+        {
+            if (SelectedTable == null) return;
+            using (FormAttachFields form = new FormAttachFields(SelectedTable))
+            {
+                if (form.ShowDialog(this) == DialogResult.OK) ReloadFields();
+            }
+        }
+
+        void iEditField_Click(object sender, EventArgs e)
+        {
+            if (listViewFields.SelectedItems.Count < 1) return;
+            using (FormField form = new FormField(listViewFields.SelectedItems[0].Tag as Field))
+            {
+                if (form.ShowDialog(this) == DialogResult.OK) ReloadFields();
+            }
+        }
+
+        void iExceptionValue_Click(object sender, EventArgs e)
+        {
+            List<Field> fields = new List<Field>();
+            foreach (ListViewItem item in listViewFields.SelectedItems)
+                fields.Add(item.Tag as Field);
+            if (fields.Count < 1) return;
+            if (FormExceptionValue.EditExceptionValue(this, fields.ToArray())) ReloadFields();
+        }
+
         void iCheckTables_Click(object sender, EventArgs e)
         {
             Program.CheckTables(this);
@@ -77,6 +134,11 @@ namespace City.CaseManager
 
         private ToolStrip toolStrip;
         private ToolStripButton iCheckTables;
+        private ToolStripButton iAttachTable;
+        private ToolStripButton iCreateTable;
+        private ToolStripButton iAttachFields;
+        private ToolStripButton iEditField;
+        private ToolStripButton iExceptionValue;
         private SplitContainer splitContainer;
         private ListView listViewTables;
         private ColumnHeader columnTableID;
@@ -95,6 +157,11 @@ namespace City.CaseManager
         {
             this.toolStrip = new System.Windows.Forms.ToolStrip();
             this.iCheckTables = new System.Windows.Forms.ToolStripButton();
+            this.iAttachTable = new System.Windows.Forms.ToolStripButton();
+            this.iCreateTable = new System.Windows.Forms.ToolStripButton();
+            this.iAttachFields = new System.Windows.Forms.ToolStripButton();
+            this.iEditField = new System.Windows.Forms.ToolStripButton();
+            this.iExceptionValue = new System.Windows.Forms.ToolStripButton();
             this.splitContainer = new System.Windows.Forms.SplitContainer();
             this.listViewTables = new System.Windows.Forms.ListView();
             this.columnTableID = new System.Windows.Forms.ColumnHeader();
@@ -117,7 +184,12 @@ namespace City.CaseManager
             // toolStrip
             // 
             this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.iCheckTables});
+            this.iCheckTables,
+            this.iAttachTable,
+            this.iCreateTable,
+            this.iAttachFields,
+            this.iEditField,
+            this.iExceptionValue});
             this.toolStrip.Location = new System.Drawing.Point(0, 0);
             this.toolStrip.Name = "toolStrip";
             this.toolStrip.Size = new System.Drawing.Size(884, 25);
@@ -129,6 +201,41 @@ namespace City.CaseManager
             this.iCheckTables.Name = "iCheckTables";
             this.iCheckTables.Text = "检查数据表";
             this.iCheckTables.Click += new System.EventHandler(this.iCheckTables_Click);
+            // 
+            // iAttachTable
+            // 
+            this.iAttachTable.Image = global::City.CaseManager.Properties.Resources.Plus;
+            this.iAttachTable.Name = "iAttachTable";
+            this.iAttachTable.Text = "附加表";
+            this.iAttachTable.Click += new System.EventHandler(this.iAttachTable_Click);
+            // 
+            // iCreateTable
+            // 
+            this.iCreateTable.Image = global::City.CaseManager.Properties.Resources.Plus;
+            this.iCreateTable.Name = "iCreateTable";
+            this.iCreateTable.Text = "建表";
+            this.iCreateTable.Click += new System.EventHandler(this.iCreateTable_Click);
+            // 
+            // iAttachFields
+            // 
+            this.iAttachFields.Image = global::City.CaseManager.Properties.Resources.Plus;
+            this.iAttachFields.Name = "iAttachFields";
+            this.iAttachFields.Text = "附加字段";
+            this.iAttachFields.Click += new System.EventHandler(this.iAttachFields_Click);
+            // 
+            // iEditField
+            // 
+            this.iEditField.Image = global::City.CaseManager.Properties.Resources.Note;
+            this.iEditField.Name = "iEditField";
+            this.iEditField.Text = "修改字段";
+            this.iEditField.Click += new System.EventHandler(this.iEditField_Click);
+            // 
+            // iExceptionValue
+            // 
+            this.iExceptionValue.Image = global::City.CaseManager.Properties.Resources.NodeRed;
+            this.iExceptionValue.Name = "iExceptionValue";
+            this.iExceptionValue.Text = "批量异常值";
+            this.iExceptionValue.Click += new System.EventHandler(this.iExceptionValue_Click);
             // 
             // splitContainer
             // 
@@ -189,6 +296,7 @@ namespace City.CaseManager
             this.listViewFields.TabIndex = 0;
             this.listViewFields.UseCompatibleStateImageBehavior = false;
             this.listViewFields.View = System.Windows.Forms.View.Details;
+            this.listViewFields.DoubleClick += new System.EventHandler(this.iEditField_Click);
             // 
             // columnFieldOrder
             // 

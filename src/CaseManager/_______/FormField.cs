@@ -94,6 +94,7 @@ namespace City.CaseManager
             checkBoxReadonly.Checked = _current.ReadOnly;
             checkBoxEditableLater.Checked = _current.EditableLater;
             comboBoxShape.Text = _current.Shape;
+            if (string.IsNullOrEmpty(comboBoxShape.Text)) comboBoxShape.SelectedIndex = 0;
             textBoxUnit.Text = _current.Unit;
             textBoxRowspan.Text = _current.RowSpan.ToString();
             textBoxExceptionValue.Text = _current.ExceptionValue;
@@ -123,8 +124,6 @@ namespace City.CaseManager
                 }
             }
             if (!hit) comboBoxEvents.SelectedIndex = 0;
-
-            if (string.IsNullOrEmpty(comboBoxShape.Text)) comboBoxShape.SelectedIndex = 0;
         }
         private bool SaveField()
         {
