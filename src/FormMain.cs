@@ -132,6 +132,16 @@ namespace City.CaseManager
             ReloadTables();
         }
 
+        void iTransform_Click(object sender, EventArgs e)
+        {
+            new FormTransform().ShowDialog(this);
+        }
+
+        void iFlows_Click(object sender, EventArgs e)
+        {
+            new FormFlows().ShowDialog(this);
+        }
+
         private ToolStrip toolStrip;
         private ToolStripButton iCheckTables;
         private ToolStripButton iAttachTable;
@@ -139,6 +149,8 @@ namespace City.CaseManager
         private ToolStripButton iAttachFields;
         private ToolStripButton iEditField;
         private ToolStripButton iExceptionValue;
+        private ToolStripButton iTransform;
+        private ToolStripButton iFlows;
         private SplitContainer splitContainer;
         private ListView listViewTables;
         private ColumnHeader columnTableID;
@@ -162,6 +174,8 @@ namespace City.CaseManager
             this.iAttachFields = new System.Windows.Forms.ToolStripButton();
             this.iEditField = new System.Windows.Forms.ToolStripButton();
             this.iExceptionValue = new System.Windows.Forms.ToolStripButton();
+            this.iTransform = new System.Windows.Forms.ToolStripButton();
+            this.iFlows = new System.Windows.Forms.ToolStripButton();
             this.splitContainer = new System.Windows.Forms.SplitContainer();
             this.listViewTables = new System.Windows.Forms.ListView();
             this.columnTableID = new System.Windows.Forms.ColumnHeader();
@@ -189,7 +203,9 @@ namespace City.CaseManager
             this.iCreateTable,
             this.iAttachFields,
             this.iEditField,
-            this.iExceptionValue});
+            this.iExceptionValue,
+            this.iTransform,
+            this.iFlows});
             this.toolStrip.Location = new System.Drawing.Point(0, 0);
             this.toolStrip.Name = "toolStrip";
             this.toolStrip.Size = new System.Drawing.Size(884, 25);
@@ -236,6 +252,20 @@ namespace City.CaseManager
             this.iExceptionValue.Name = "iExceptionValue";
             this.iExceptionValue.Text = "批量异常值";
             this.iExceptionValue.Click += new System.EventHandler(this.iExceptionValue_Click);
+            // 
+            // iTransform
+            // 
+            this.iTransform.Image = global::City.CaseManager.Properties.Resources.Note;
+            this.iTransform.Name = "iTransform";
+            this.iTransform.Text = "坐标转换";
+            this.iTransform.Click += new System.EventHandler(this.iTransform_Click);
+            // 
+            // iFlows
+            // 
+            this.iFlows.Image = global::City.CaseManager.Properties.Resources.Node;
+            this.iFlows.Name = "iFlows";
+            this.iFlows.Text = "流程";
+            this.iFlows.Click += new System.EventHandler(this.iFlows_Click);
             // 
             // splitContainer
             // 
