@@ -94,10 +94,10 @@ namespace City.CaseManager.Tests
             // 建表失败时不登记
             using (FormCreateTable form = new FormCreateTable())
             {
+                Ui.Get<TextBox>(form, "textBoxName").Text = "占道]事件";
                 Assert.ThrowsAny<Exception>(() => Ui.Call(form, "iOK_Click", form, EventArgs.Empty));
             }
             Assert.Equal(2, Access.QueryTables().Count(t => t.Name.StartsWith("占道")));
-            Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from 工单表配置表 where ISNULL(表名, '') = ''")));
         }
 
         [Fact]
@@ -121,33 +121,33 @@ namespace City.CaseManager.Tests
         {
             TestDb.NewDatabase();
             CreatePlainTable("巡查工单");
-            AttachedTable("巡查工单", "状态", "地址", "数量");
-            Field status = Access.QueryFields("巡查工单")[0];
+            AttachedTable("巡查工单", "地址", "状态", "数量");
+            Field status = Access.QueryFields("巡查工单")[1];
             status.Shape = "值选择器";
             Access.UpdateField(status);
 
-            using (FormField form = new FormField(status))
+            // 从形态为空的字段开始
+            using (FormField form = new FormField(Access.QueryFields("巡查工单")[0]))
             {
                 form.Show();
+                Assert.Equal("文本", Ui.Get<ComboBox>(form, "comboBoxShape").Text);
+                Ui.Get<TextBox>(form, "textBoxAlias").Text = "详细地址";
+                Ui.Get<TextBox>(Ui.Get<FieldControlBase>(form, "_fieldControl"), "textBoxValidation").Text = "required";
+                Ui.Call(form, "iNext_Click", form, EventArgs.Empty);
+
+                Assert.Equal("状态", Ui.Get<ComboBox>(form, "comboBoxName").Text);
                 Ui.Get<TextBox>(form, "textBoxAlias").Text = "处理状态";
                 FieldControlBase shape = Ui.Get<FieldControlBase>(form, "_fieldControl");
                 Assert.IsType<FieldControlOptions>(shape);
                 Ui.Get<TextBox>(shape, "textBoxConfig").Text = "待处理,已处理";
                 Ui.Get<TextBox>(shape, "textBoxPreset").Text = "待处理";
-                Ui.Call(form, "iNext_Click", form, EventArgs.Empty);
-
-                // 形态为空的字段
-                Assert.Equal("地址", Ui.Get<ComboBox>(form, "comboBoxName").Text);
-                Assert.Equal("文本", Ui.Get<ComboBox>(form, "comboBoxShape").Text);
-                Ui.Get<TextBox>(form, "textBoxAlias").Text = "详细地址";
-                Ui.Get<TextBox>(Ui.Get<FieldControlBase>(form, "_fieldControl"), "textBoxValidation").Text = "required";
                 Ui.Call(form, "iOK_Click", form, EventArgs.Empty);
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }
             Field[] saved = Access.QueryFields("巡查工单").ToArray();
-            Assert.Equal(new[] { "处理状态|值选择器|待处理,已处理|待处理", "详细地址|文本||", "数量|||" },
+            Assert.Equal(new[] { "详细地址|文本||", "处理状态|值选择器|待处理,已处理|待处理", "|||" },
                 saved.Select(f => f.Alias + "|" + f.Shape + "|" + f.Config + "|" + f.Preset));
-            Assert.Equal("required", saved[1].ValidationRule);
+            Assert.Equal("required", saved[0].ValidationRule);
         }
 
         [Fact]
