@@ -69,15 +69,97 @@ namespace City.CaseManager
             ReloadFields();
         }
 
+        void SelectTable(Table table)
+        {
+            foreach (ListViewItem item in listViewTables.Items)
+            {
+                if (((Table)item.Tag).ID != table.ID) continue;
+                item.Selected = true;
+                item.EnsureVisible();
+            }
+        }
+
+        void iAttachTable_Click(object sender, EventArgs e)
+        {
+            using (FormAttachTable form = new FormAttachTable())
+            {
+                if (form.ShowDialog(this) != DialogResult.OK) return;
+                ReloadTables();
+                SelectTable(form.AttachedTable);
+            }
+        }
+
+        void iCreateTable_Click(object sender, EventArgs e)
+        {
+            using (FormCreateTable form = new FormCreateTable())
+            {
+                if (form.ShowDialog(this) != DialogResult.OK || form.CreatedTable == null) return;
+                ReloadTables();
+                SelectTable(form.CreatedTable);
+            }
+        }
+
+        void iAttachFields_Click(object sender, EventArgs e)
+        {
+            if (SelectedTable == null) return;
+            using (FormAttachFields form = new FormAttachFields(SelectedTable))
+            {
+                if (form.ShowDialog(this) == DialogResult.OK) ReloadFields();
+            }
+        }
+
+        void iEditField_Click(object sender, EventArgs e)
+        {
+            if (listViewFields.SelectedItems.Count < 1) return;
+            using (FormField form = new FormField(listViewFields.SelectedItems[0].Tag as Field))
+            {
+                if (form.ShowDialog(this) == DialogResult.OK) ReloadFields();
+            }
+        }
+
+        void iExceptionValue_Click(object sender, EventArgs e)
+        {
+            List<Field> fields = new List<Field>();
+            foreach (ListViewItem item in listViewFields.SelectedItems)
+                fields.Add(item.Tag as Field);
+            if (fields.Count < 1) return;
+            if (FormExceptionValue.EditExceptionValue(this, fields.ToArray())) ReloadFields();
+        }
+
         void iCheckTables_Click(object sender, EventArgs e)
         {
             Program.CheckTables(this);
             ReloadTables();
         }
 
+        void iTableSync_Click(object sender, EventArgs e)
+        {
+            new FormTableSync().ShowDialog(this);
+        }
+
+        void iLedgers_Click(object sender, EventArgs e)
+        {
+            new FormLedgers().ShowDialog(this);
+        }
+
+        void iCurings_Click(object sender, EventArgs e)
+        {
+            new FormCurings().ShowDialog(this);
+        }
+
         void iTransform_Click(object sender, EventArgs e)
         {
             new FormTransform().ShowDialog(this);
+        }
+
+        void iFlows_Click(object sender, EventArgs e)
+        {
+            new FormFlows().ShowDialog(this);
+        }
+
+        void iReports_Click(object sender, EventArgs e)
+        {
+            new FormReports().ShowDialog(this);
         }
 
         void iEventTypes_Click(object sender, EventArgs e)
@@ -87,7 +169,17 @@ namespace City.CaseManager
 
         private ToolStrip toolStrip;
         private ToolStripButton iCheckTables;
+        private ToolStripButton iTableSync;
+        private ToolStripButton iLedgers;
+        private ToolStripButton iCurings;
+        private ToolStripButton iAttachTable;
+        private ToolStripButton iCreateTable;
+        private ToolStripButton iAttachFields;
+        private ToolStripButton iEditField;
+        private ToolStripButton iExceptionValue;
         private ToolStripButton iTransform;
+        private ToolStripButton iFlows;
+        private ToolStripButton iReports;
         private ToolStripButton iEventTypes;
         private SplitContainer splitContainer;
         private ListView listViewTables;
@@ -107,7 +199,17 @@ namespace City.CaseManager
         {
             this.toolStrip = new System.Windows.Forms.ToolStrip();
             this.iCheckTables = new System.Windows.Forms.ToolStripButton();
+            this.iTableSync = new System.Windows.Forms.ToolStripButton();
+            this.iLedgers = new System.Windows.Forms.ToolStripButton();
+            this.iCurings = new System.Windows.Forms.ToolStripButton();
+            this.iAttachTable = new System.Windows.Forms.ToolStripButton();
+            this.iCreateTable = new System.Windows.Forms.ToolStripButton();
+            this.iAttachFields = new System.Windows.Forms.ToolStripButton();
+            this.iEditField = new System.Windows.Forms.ToolStripButton();
+            this.iExceptionValue = new System.Windows.Forms.ToolStripButton();
             this.iTransform = new System.Windows.Forms.ToolStripButton();
+            this.iFlows = new System.Windows.Forms.ToolStripButton();
+            this.iReports = new System.Windows.Forms.ToolStripButton();
             this.iEventTypes = new System.Windows.Forms.ToolStripButton();
             this.splitContainer = new System.Windows.Forms.SplitContainer();
             this.listViewTables = new System.Windows.Forms.ListView();
@@ -132,7 +234,17 @@ namespace City.CaseManager
             // 
             this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.iCheckTables,
+            this.iTableSync,
+            this.iLedgers,
+            this.iCurings,
+            this.iAttachTable,
+            this.iCreateTable,
+            this.iAttachFields,
+            this.iEditField,
+            this.iExceptionValue,
             this.iTransform,
+            this.iFlows,
+            this.iReports,
             this.iEventTypes});
             this.toolStrip.Location = new System.Drawing.Point(0, 0);
             this.toolStrip.Name = "toolStrip";
@@ -146,12 +258,80 @@ namespace City.CaseManager
             this.iCheckTables.Text = "检查数据表";
             this.iCheckTables.Click += new System.EventHandler(this.iCheckTables_Click);
             // 
+            // iTableSync
+            // 
+            this.iTableSync.Name = "iTableSync";
+            this.iTableSync.Text = "同步";
+            this.iTableSync.Click += new System.EventHandler(this.iTableSync_Click);
+            // 
+            // iLedgers
+            // 
+            this.iLedgers.Image = global::City.CaseManager.Properties.Resources.Note;
+            this.iLedgers.Name = "iLedgers";
+            this.iLedgers.Text = "台账";
+            this.iLedgers.Click += new System.EventHandler(this.iLedgers_Click);
+            // 
+            // iCurings
+            // 
+            this.iCurings.Image = global::City.CaseManager.Properties.Resources.Clock;
+            this.iCurings.Name = "iCurings";
+            this.iCurings.Text = "养护";
+            this.iCurings.Click += new System.EventHandler(this.iCurings_Click);
+            // 
+            // iAttachTable
+            // 
+            this.iAttachTable.Image = global::City.CaseManager.Properties.Resources.Plus;
+            this.iAttachTable.Name = "iAttachTable";
+            this.iAttachTable.Text = "附加表";
+            this.iAttachTable.Click += new System.EventHandler(this.iAttachTable_Click);
+            // 
+            // iCreateTable
+            // 
+            this.iCreateTable.Image = global::City.CaseManager.Properties.Resources.Plus;
+            this.iCreateTable.Name = "iCreateTable";
+            this.iCreateTable.Text = "建表";
+            this.iCreateTable.Click += new System.EventHandler(this.iCreateTable_Click);
+            // 
+            // iAttachFields
+            // 
+            this.iAttachFields.Image = global::City.CaseManager.Properties.Resources.Plus;
+            this.iAttachFields.Name = "iAttachFields";
+            this.iAttachFields.Text = "附加字段";
+            this.iAttachFields.Click += new System.EventHandler(this.iAttachFields_Click);
+            // 
+            // iEditField
+            // 
+            this.iEditField.Image = global::City.CaseManager.Properties.Resources.Note;
+            this.iEditField.Name = "iEditField";
+            this.iEditField.Text = "修改字段";
+            this.iEditField.Click += new System.EventHandler(this.iEditField_Click);
+            // 
+            // iExceptionValue
+            // 
+            this.iExceptionValue.Image = global::City.CaseManager.Properties.Resources.NodeRed;
+            this.iExceptionValue.Name = "iExceptionValue";
+            this.iExceptionValue.Text = "批量异常值";
+            this.iExceptionValue.Click += new System.EventHandler(this.iExceptionValue_Click);
+            // 
             // iTransform
             // 
             this.iTransform.Image = global::City.CaseManager.Properties.Resources.Note;
             this.iTransform.Name = "iTransform";
             this.iTransform.Text = "坐标转换";
             this.iTransform.Click += new System.EventHandler(this.iTransform_Click);
+            // 
+            // iFlows
+            // 
+            this.iFlows.Image = global::City.CaseManager.Properties.Resources.Node;
+            this.iFlows.Name = "iFlows";
+            this.iFlows.Text = "流程";
+            this.iFlows.Click += new System.EventHandler(this.iFlows_Click);
+            // 
+            // iReports
+            // 
+            this.iReports.Name = "iReports";
+            this.iReports.Text = "报表";
+            this.iReports.Click += new System.EventHandler(this.iReports_Click);
             // 
             // iEventTypes
             // 
@@ -219,6 +399,7 @@ namespace City.CaseManager
             this.listViewFields.TabIndex = 0;
             this.listViewFields.UseCompatibleStateImageBehavior = false;
             this.listViewFields.View = System.Windows.Forms.View.Details;
+            this.listViewFields.DoubleClick += new System.EventHandler(this.iEditField_Click);
             // 
             // columnFieldOrder
             // 
