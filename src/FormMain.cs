@@ -233,19 +233,19 @@ namespace City.CaseManager
             // toolStrip
             // 
             this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.iCheckTables,
-            this.iTableSync,
-            this.iLedgers,
-            this.iCurings,
             this.iAttachTable,
             this.iCreateTable,
             this.iAttachFields,
             this.iEditField,
             this.iExceptionValue,
-            this.iTransform,
+            this.iEventTypes,
             this.iFlows,
             this.iReports,
-            this.iEventTypes});
+            this.iLedgers,
+            this.iCurings,
+            this.iTableSync,
+            this.iTransform,
+            this.iCheckTables});
             this.toolStrip.Location = new System.Drawing.Point(0, 0);
             this.toolStrip.Name = "toolStrip";
             this.toolStrip.Size = new System.Drawing.Size(884, 25);

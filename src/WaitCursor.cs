@@ -38,6 +38,8 @@ namespace City.CaseManager
         /// </summary>
         public static void SetVistaTheme(Control control)
         {
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return;
             try
             {
                 SetWindowTheme(control.Handle, "explorer", null);
