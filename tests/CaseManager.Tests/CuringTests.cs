@@ -62,6 +62,7 @@ namespace City.CaseManager.Tests
             NewDatabase();
             using (FormLedgers form = new FormLedgers())
             {
+                form.Show();
                 foreach (string[] l in new[] { new[] { "阀门", "阀门台账", "" }, new[] { "管线", "管线台账", "阀门" } })
                 {
                     Ui.Modal(() => Ui.Call(form, "iAdd_Click", form, EventArgs.Empty), f =>
@@ -94,6 +95,7 @@ namespace City.CaseManager.Tests
                 new[] { "设备名称", "业务类型", "设备台账表", "台账字段集", "台账显示字段集", "父设备名称", "GIS图层", "GIS条件" }.Select(c => row[c]));
             using (FormLedgers form = new FormLedgers())
             {
+                form.Show();
                 ListViewItem item = Ui.Get<ListView>(form, "listViewLedgers").Items.Cast<ListViewItem>().Single();
                 Assert.Equal("管线", item.SubItems[1].Text);
                 Assert.Equal("管网", item.Group.Header);
@@ -106,6 +108,7 @@ namespace City.CaseManager.Tests
             NewDatabase();
             using (FormCurings form = new FormCurings())
             {
+                form.Show();
                 foreach (string[] c in new[] { new[] { "阀门养护", "阀门台账" }, new[] { "管线巡检", "管线台账" } })
                 {
                     Ui.Modal(() => Ui.Call(form, "iAdd_Click", form, EventArgs.Empty), f =>

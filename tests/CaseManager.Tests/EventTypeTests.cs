@@ -148,6 +148,7 @@ namespace City.CaseManager.Tests
             int id = NewEventDatabase();
             using (FormEventTypes form = new FormEventTypes())
             {
+                form.Show();
                 Focus(form, id);
                 Ui.Modal(() => Ui.Call(form, "iRemove_Click", form, No), box => DialogResult.Yes);
                 Assert.Empty(Ui.Get<ListView>(form, "listViewEvents").Items);
@@ -163,6 +164,7 @@ namespace City.CaseManager.Tests
             TestDb.Execute("insert into 工单事件配置表 (业务编码, 业务类型, 事件名称, 事件主表, 显示顺序) values ('LS', '管网', '管网漏水', '事件表B', 2)");
             using (FormEventTypes form = new FormEventTypes())
             {
+                form.Show();
                 Ui.Modal(() => Ui.Call(form, "iReorder_Click", form, No), order =>
                 {
                     ListBox list = Control<ListBox>(order, "listBoxEventTypes");
@@ -242,6 +244,7 @@ namespace City.CaseManager.Tests
             TestDb.Execute("update 工单事件流程配置表 set 流程名称 = '" + name + "'");
             using (FormEventFlows flows = new FormEventFlows(id))
             {
+                flows.Show();
                 ListView list = Ui.Get<ListView>(flows, "listViewEventFlows");
                 list.FocusedItem = list.Items[0];
                 Ui.Modal(() => Ui.Call(flows, "iEdit_Click", flows, No), dialog =>

@@ -166,6 +166,7 @@ namespace City.CaseManager.Tests
             Access.AddFlowNodeExtend(new FlowNodeExtend { FlowName = flow.Name, NodeName = nodes[0].Name, TableName = "维修单" });
             using (FormFlowTimers form = new FormFlowTimers(flow.ID))
             {
+                form.Show();
                 foreach (string name in new[] { "派遣时限", "处理时限" })
                 {
                     Ui.Modal(() => Ui.Call(form, "iMenuAdd_Click", form, EventArgs.Empty), Dialog(f =>
@@ -200,6 +201,7 @@ namespace City.CaseManager.Tests
             Flow flow = NewFlow();
             using (FormFlowTimers form = new FormFlowTimers(flow.ID))
             {
+                form.Show();
                 Ui.Modal(() => Ui.Call(form, "iMenuAdd_Click", form, EventArgs.Empty), f =>
                 {
                     Ui.Get<NumericUpDown>(f, "textTimeLimit").Value = 0;

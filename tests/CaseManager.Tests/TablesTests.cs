@@ -34,6 +34,7 @@ namespace City.CaseManager.Tests
             AttachedTable("巡查工单", "地址", "已删除");
             using (FormMain form = new FormMain())
             {
+                form.Show();
                 ListView tables = Ui.Get<ListView>(form, "listViewTables");
                 ListViewItem item = tables.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "巡查工单");
                 Assert.Equal("巡查工单表", item.SubItems[2].Text);

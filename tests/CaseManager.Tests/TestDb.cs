@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
@@ -143,6 +144,7 @@ namespace City.CaseManager.Tests
         public static void Modal(Action open, params Func<Form, DialogResult>[] handlers)
         {
             int next = 0;
+            List<Form> handled = new List<Form>();
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += delegate
             {
@@ -153,12 +155,19 @@ namespace City.CaseManager.Tests
                 }
                 if (active == null || active is FormGo || !active.Modal || active.Tag as string == "handled" || next >= handlers.Length) return;
                 active.Tag = "handled";
+                handled.Add(active);
                 Func<Form, DialogResult> handle = handlers[next++];
                 active.DialogResult = handle(active);
             };
             timer.Start();
             try { open(); }
-            finally { timer.Stop(); timer.Dispose(); }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+                // 程序未释放的对话框在 Mono 退出时的终结器中会因其所有者已释放而崩溃
+                handled.ForEach(f => f.Dispose());
+            }
             Assert.Equal(handlers.Length, next);
         }
     }
