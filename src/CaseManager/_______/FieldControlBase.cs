@@ -58,8 +58,8 @@ namespace City.CaseManager
             field.ValidationRule = textBoxValidation.Text.Trim();
         }
 
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.TextBox textBoxConfig;
+        protected System.Windows.Forms.Label labelConfig;
+        protected System.Windows.Forms.TextBox textBoxConfig;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.TextBox textBoxPreset;
         private System.Windows.Forms.Label label3;
@@ -67,7 +67,7 @@ namespace City.CaseManager
 
         private void InitializeComponent()
         {
-            this.label1 = new System.Windows.Forms.Label();
+            this.labelConfig = new System.Windows.Forms.Label();
             this.textBoxConfig = new System.Windows.Forms.TextBox();
             this.label2 = new System.Windows.Forms.Label();
             this.textBoxPreset = new System.Windows.Forms.TextBox();
@@ -75,12 +75,12 @@ namespace City.CaseManager
             this.textBoxValidation = new System.Windows.Forms.TextBox();
             this.SuspendLayout();
             // 
-            // label1
+            // labelConfig
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(0, 3);
-            this.label1.Name = "label1";
-            this.label1.Text = "配置：";
+            this.labelConfig.AutoSize = true;
+            this.labelConfig.Location = new System.Drawing.Point(0, 3);
+            this.labelConfig.Name = "labelConfig";
+            this.labelConfig.Text = "配置：";
             // 
             // textBoxConfig
             // 
@@ -123,7 +123,7 @@ namespace City.CaseManager
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.labelConfig);
             this.Controls.Add(this.textBoxConfig);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.textBoxPreset);
@@ -139,100 +139,13 @@ namespace City.CaseManager
     /// <summary>
     /// 日期、时间、仅时间: 显示格式、预设值、验证规则
     /// </summary>
-    public class FieldControlTime : FieldControlBase
+    public class FieldControlTime : FieldControlCommon
     {
         public FieldControlTime()
         {
-            InitializeComponent();
-        }
-
-        public override void Load(Field field)
-        {
-            textBoxFormat.Text = field.Config;
-            textBoxPreset.Text = field.Preset;
-            textBoxValidation.Text = field.ValidationRule;
-        }
-
-        public override void Save(Field field)
-        {
-            field.Config = textBoxFormat.Text.Trim();
-            field.Preset = textBoxPreset.Text.Trim();
-            field.ValidationRule = textBoxValidation.Text.Trim();
-        }
-
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.TextBox textBoxFormat;
-        private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.TextBox textBoxPreset;
-        private System.Windows.Forms.Label label3;
-        private System.Windows.Forms.TextBox textBoxValidation;
-
-        private void InitializeComponent()
-        {
-            this.label1 = new System.Windows.Forms.Label();
-            this.textBoxFormat = new System.Windows.Forms.TextBox();
-            this.label2 = new System.Windows.Forms.Label();
-            this.textBoxPreset = new System.Windows.Forms.TextBox();
-            this.label3 = new System.Windows.Forms.Label();
-            this.textBoxValidation = new System.Windows.Forms.TextBox();
-            this.SuspendLayout();
-            // 
-            // label1
-            // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(0, 3);
-            this.label1.Name = "label1";
-            this.label1.Text = "格式：";
-            // 
-            // textBoxFormat
-            // 
-            this.textBoxFormat.Location = new System.Drawing.Point(59, 0);
-            this.textBoxFormat.Name = "textBoxFormat";
-            this.textBoxFormat.Size = new System.Drawing.Size(121, 21);
-            this.textBoxFormat.TabIndex = 1;
-            // 
-            // label2
-            // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(186, 3);
-            this.label2.Name = "label2";
-            this.label2.Text = "预设值：";
-            // 
-            // textBoxPreset
-            // 
-            this.textBoxPreset.Location = new System.Drawing.Point(245, 0);
-            this.textBoxPreset.Name = "textBoxPreset";
-            this.textBoxPreset.Size = new System.Drawing.Size(146, 21);
-            this.textBoxPreset.TabIndex = 3;
-            // 
-            // label3
-            // 
-            this.label3.AutoSize = true;
-            this.label3.Location = new System.Drawing.Point(0, 30);
-            this.label3.Name = "label3";
-            this.label3.Text = "验证：";
-            // 
-            // textBoxValidation
-            // 
-            this.textBoxValidation.Location = new System.Drawing.Point(59, 27);
-            this.textBoxValidation.Name = "textBoxValidation";
-            this.textBoxValidation.Size = new System.Drawing.Size(121, 21);
-            this.textBoxValidation.TabIndex = 5;
-            // 
-            // FieldControlTime
-            // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.label1);
-            this.Controls.Add(this.textBoxFormat);
-            this.Controls.Add(this.label2);
-            this.Controls.Add(this.textBoxPreset);
-            this.Controls.Add(this.label3);
-            this.Controls.Add(this.textBoxValidation);
-            this.Name = "FieldControlTime";
-            this.Size = new System.Drawing.Size(391, 82);
-            this.ResumeLayout(false);
-            this.PerformLayout();
+            labelConfig.Text = "格式：";
+            textBoxConfig.Multiline = false;
+            Name = "FieldControlTime";
         }
     }
 
