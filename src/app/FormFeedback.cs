@@ -86,10 +86,10 @@ namespace City.CaseManager
             comboBoxFilterField.Text = this.Feedback.FilterField;
             textBoxFilterValue.Text = this.Feedback.FilterValue;
             comboBoxTable.Text = this.Feedback.TableName;
-            textBoxIncludeFields.Text = DisplayFields(this.Feedback.IncludeFields);
-            textBoxExcludeFields.Text = DisplayFields(this.Feedback.ExcludeFields);
-            textBoxWebListFields.Text = DisplayFields(this.Feedback.WebListFields);
-            textBoxMobileListFields.Text = DisplayFields(this.Feedback.MobileListFields);
+            textBoxIncludeFields.Text = FormExceptionValue.DisplayFields(this.Feedback.IncludeFields);
+            textBoxExcludeFields.Text = FormExceptionValue.DisplayFields(this.Feedback.ExcludeFields);
+            textBoxWebListFields.Text = FormExceptionValue.DisplayFields(this.Feedback.WebListFields);
+            textBoxMobileListFields.Text = FormExceptionValue.DisplayFields(this.Feedback.MobileListFields);
             textBoxCycle.Text = this.Feedback.Cycle;
             textBoxExceptionValue.Text = this.Feedback.ExceptionValue;
             comboBoxEvents.SelectedIndex = 0;
@@ -101,7 +101,7 @@ namespace City.CaseManager
                     break;
                 }
             }
-            textBoxEventFields.Text = DisplayFields(this.Feedback.EventFields);
+            textBoxEventFields.Text = FormExceptionValue.DisplayFields(this.Feedback.EventFields);
         }
 
         public bool SaveFeedback()
@@ -124,29 +124,15 @@ namespace City.CaseManager
             this.Feedback.FilterField = comboBoxFilterField.Text.Trim();
             this.Feedback.FilterValue = textBoxFilterValue.Text.Trim();
             this.Feedback.TableName = comboBoxTable.Text.Trim();
-            this.Feedback.IncludeFields = StoreFields(textBoxIncludeFields.Text.Trim());
-            this.Feedback.ExcludeFields = StoreFields(textBoxExcludeFields.Text.Trim());
-            this.Feedback.WebListFields = StoreFields(textBoxWebListFields.Text.Trim());
-            this.Feedback.MobileListFields = StoreFields(textBoxMobileListFields.Text.Trim());
+            this.Feedback.IncludeFields = FormExceptionValue.StoreFields(textBoxIncludeFields.Text.Trim());
+            this.Feedback.ExcludeFields = FormExceptionValue.StoreFields(textBoxExcludeFields.Text.Trim());
+            this.Feedback.WebListFields = FormExceptionValue.StoreFields(textBoxWebListFields.Text.Trim());
+            this.Feedback.MobileListFields = FormExceptionValue.StoreFields(textBoxMobileListFields.Text.Trim());
             this.Feedback.Cycle = textBoxCycle.Text.Trim();
             this.Feedback.ExceptionValue = textBoxExceptionValue.Text.Trim();
             this.Feedback.EventName = comboBoxEvents.SelectedIndex < 1 ? "" : comboBoxEvents.Text;
-            this.Feedback.EventFields = comboBoxEvents.SelectedIndex < 1 ? "" : StoreFields(textBoxEventFields.Text.Trim());
+            this.Feedback.EventFields = comboBoxEvents.SelectedIndex < 1 ? "" : FormExceptionValue.StoreFields(textBoxEventFields.Text.Trim());
             return true;
-        }
-
-        public string DisplayFields(string storedFields)
-        {
-            if (string.IsNullOrEmpty(storedFields))
-                return "";
-            return storedFields.Trim(',');
-        }
-
-        public string StoreFields(string displayFields)
-        {
-            if (string.IsNullOrEmpty(displayFields))
-                return "";
-            return string.Format(",{0},", displayFields);
         }
 
         private void EditTableFields(TextBox textBox)

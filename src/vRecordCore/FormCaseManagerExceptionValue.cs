@@ -84,7 +84,7 @@ namespace City.CaseManager
             }
         }
 
-        public string DisplayFields(string storedFields)
+        public static string DisplayFields(string storedFields)
         {
             if (string.IsNullOrEmpty(storedFields))
                 return "";
@@ -92,7 +92,7 @@ namespace City.CaseManager
             return storedFields.Trim(',');
         }
 
-        public string StoreFields(string displayFields)
+        public static string StoreFields(string displayFields)
         {
             if (string.IsNullOrEmpty(displayFields))
                 return "";
