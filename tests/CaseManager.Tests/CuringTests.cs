@@ -289,5 +289,44 @@ namespace City.CaseManager.Tests
             Assert.Equal(new object[] { "管线巡检", "材质", "钢", "", ",结果," },
                 new[] { "业务名称", "过滤条件字段", "过滤条件值", "设备名称", "手持列表字段" }.Select(c => row[c] is DBNull ? "" : row[c]));
         }
+
+        [Fact]
+        public void AllFilterFeedbacksGroupedByPlan()
+        {
+            NewDatabase();
+            Access.AddCuring(new Curing { Name = "管线巡检", LedgerTable = "管线台账" });
+            Access.AddFeedback(new Feedback { Name = "管线养护", FilterField = "材质", FilterValue = "PE", TableName = "养护任务" });
+            string refused = null;
+            using (FormCurings form = new FormCurings())
+            {
+                Ui.Modal(() => Ui.Get<ToolStripButton>(form, "iEditAllFeedback").PerformClick(), feedbacks =>
+                {
+                    Ui.Modal(() => Ui.Call(feedbacks, "iAdd_Click", feedbacks, EventArgs.Empty), f =>
+                    {
+                        Assert.False(Ui.Get<TextBox>(f, "textBoxName").ReadOnly);
+                        Ui.Modal(() => Save(f), box => { refused = Ui.MessageText(box); return DialogResult.OK; });
+                        Set(f, "textBoxName", "管线巡检");
+                        Set(f, "comboBoxFilterField", "材质");
+                        Set(f, "textBoxFilterValue", "PE");
+                        return Save(f);
+                    });
+                    ListView list = Ui.Get<ListView>(feedbacks, "listViewCuringFeedbacks");
+                    Assert.Equal(new[] { "管线养护", "管线巡检" }, list.Items.Cast<ListViewItem>().Select(i => i.Group.Header));
+                    Focus(feedbacks, "listViewCuringFeedbacks", 1);
+                    Ui.Modal(() => Ui.Call(feedbacks, "iEdit_Click", feedbacks, EventArgs.Empty), f =>
+                    {
+                        Set(f, "textBoxFilterValue", "钢");
+                        return Save(f);
+                    });
+                    Focus(feedbacks, "listViewCuringFeedbacks", 0);
+                    Ui.Modal(() => Ui.Call(feedbacks, "iRemove_Click", feedbacks, EventArgs.Empty), box => DialogResult.Yes);
+                    return DialogResult.Cancel;
+                });
+            }
+            Assert.Equal("请填写 \"业务名称\"", refused);
+            DataRow row = Row("select * from 设备养护反馈配置表");
+            Assert.Equal(new object[] { "管线巡检", "材质", "钢" }, new[] { "业务名称", "过滤条件字段", "过滤条件值" }.Select(c => row[c]));
+            Assert.Single(Access.QueryFeedbacks(0, "管线巡检", true, false));
+        }
     }
 }

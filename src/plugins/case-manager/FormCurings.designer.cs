@@ -35,6 +35,7 @@ namespace City.CaseManager {
         private System.Windows.Forms.ToolStripButton iEdit;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStripButton iEditFeedback;
+        private System.Windows.Forms.ToolStripButton iEditAllFeedback;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
         private System.Windows.Forms.ToolStripMenuItem iMenuEditFeedback;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
@@ -102,6 +103,7 @@ namespace City.CaseManager {
             this.iEdit = new System.Windows.Forms.ToolStripButton();
             this.iRemove = new System.Windows.Forms.ToolStripButton();
             this.iEditFeedback = new System.Windows.Forms.ToolStripButton();
+            this.iEditAllFeedback = new System.Windows.Forms.ToolStripButton();
             this.contextMenuStrip1.SuspendLayout();
             this.toolStrip1.SuspendLayout();
             this.SuspendLayout();
@@ -335,7 +337,8 @@ namespace City.CaseManager {
             this.iEdit,
             this.iRemove,
             this.toolStripSeparator1,
-            this.iEditFeedback});
+            this.iEditFeedback,
+            this.iEditAllFeedback});
             this.toolStrip1.Location = new System.Drawing.Point(0, 0);
             this.toolStrip1.Name = "toolStrip1";
             this.toolStrip1.Size = new System.Drawing.Size(949, 25);
@@ -382,6 +385,15 @@ namespace City.CaseManager {
             this.iEditFeedback.Size = new System.Drawing.Size(64, 22);
             this.iEditFeedback.Text = "反馈项";
             this.iEditFeedback.Click += new System.EventHandler(this.iEditFeedback_Click);
+            // 
+            // iEditAllFeedback
+            // 
+            this.iEditAllFeedback.Image = global::City.CaseManager.Properties.Resources.Note;
+            this.iEditAllFeedback.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.iEditAllFeedback.Name = "iEditAllFeedback";
+            this.iEditAllFeedback.Size = new System.Drawing.Size(88, 22);
+            this.iEditAllFeedback.Text = "全部反馈项";
+            this.iEditAllFeedback.Click += new System.EventHandler(this.iEditAllFeedback_Click);
             // 
             // FormCurings
             // 
