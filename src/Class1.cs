@@ -777,6 +777,33 @@ public static class AppRegistry
             return _root;
         }
     }
+
+    /// <summary>
+    /// 记住的密码以当前用户的数据保护加密后存入注册表
+    /// </summary>
+    public static byte[] Protect(string password)
+    {
+        return System.Security.Cryptography.ProtectedData.Protect(System.Text.Encoding.UTF8.GetBytes(password),
+            null, System.Security.Cryptography.DataProtectionScope.CurrentUser);
+    }
+
+    /// <summary>
+    /// 注册表中的密码: 加密的字节解密, 无法解密时为空; 其他值 (默认值) 原样返回
+    /// </summary>
+    public static string Unprotect(object value)
+    {
+        byte[] data = value as byte[];
+        if (data == null) return Convert.ToString(value);
+        try
+        {
+            return System.Text.Encoding.UTF8.GetString(System.Security.Cryptography.ProtectedData.Unprotect(data,
+                null, System.Security.Cryptography.DataProtectionScope.CurrentUser));
+        }
+        catch (System.Security.Cryptography.CryptographicException)
+        {
+            return "";
+        }
+    }
 }
 public class FormSelectEventTypes : System.Windows.Forms.Form
 {

@@ -185,7 +185,7 @@ namespace City.CaseManager
                         var sci = new ConnectionContent();
                         sci.DataSource = Convert.ToString(skey.GetValue("DataSource", ""));
                         sci.UserID = Convert.ToString(skey.GetValue("UserID", ""));
-                        sci.Password = Convert.ToString(skey.GetValue("Password", ""));
+                        sci.Password = AppRegistry.Unprotect(skey.GetValue("Password", ""));
                         sci.InitialCatalog = Convert.ToString(skey.GetValue("InitialCatalog", ""));
                         sci.Remember = Convert.ToBoolean(skey.GetValue("Remember", false));
                         sci.Time = Convert.ToDateTime(skey.GetValue("Time", DateTime.Now));

@@ -28,6 +28,16 @@ namespace City.CaseManager.Tests
             }
             Assert.Equal(db, Access.Connection.Database);
             Assert.Equal(db, AppRegistry.Root.GetValue("InitialCatalog"));
+
+            // 记住的密码加密存放, 下次登录时还原
+            Assert.IsType<byte[]>(AppRegistry.Root.GetValue("Password"));
+            using (Microsoft.Win32.RegistryKey history = AppRegistry.Root.OpenSubKey("History\\0"))
+                Assert.IsType<byte[]>(history.GetValue("Password"));
+            using (FormConnect form = new FormConnect(true))
+            {
+                Assert.Equal("sa", Ui.Get<TextBox>(form, "textBoxPassword").Text);
+                Assert.Equal("sa", ((System.Collections.Generic.List<ConnectionContent>)Ui.Call(form, "LoadHistory"))[0].Password);
+            }
         }
 
         [Fact]

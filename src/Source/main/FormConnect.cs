@@ -37,6 +37,7 @@ namespace City.CaseManager {
 			}
 			set {
 				_connectionContent = value;
+				if (_connectionContent != null) ConnectionContentToUI(_connectionContent);
 			}
 		}
 		private IContainer components = null;
@@ -72,7 +73,7 @@ namespace City.CaseManager {
 			ConnectionContent cc = new ConnectionContent {
 				DataSource = Convert.ToString(AppRegistry.Root.GetValue("DataSource", ".")),
 				UserID = Convert.ToString(AppRegistry.Root.GetValue("UserID", "sa")),
-				Password = Convert.ToString(AppRegistry.Root.GetValue("Password", "sa")),
+				Password = AppRegistry.Unprotect(AppRegistry.Root.GetValue("Password", "sa")),
 				Remember = Convert.ToBoolean(AppRegistry.Root.GetValue("Remember", true)),
 				InitialCatalog = Convert.ToString(AppRegistry.Root.GetValue("InitialCatalog", "")),
 			};
@@ -83,7 +84,7 @@ namespace City.CaseManager {
 			AppRegistry.Root.SetValue("UserID", cc.UserID);
 			AppRegistry.Root.SetValue("InitialCatalog", cc.InitialCatalog);
 			if (cc.Remember) {
-				AppRegistry.Root.SetValue("Password", cc.Password);
+				AppRegistry.Root.SetValue("Password", AppRegistry.Protect(cc.Password));
 				AppRegistry.Root.SetValue("Remember", cc.Remember);
 			}
 			else {
@@ -124,7 +125,7 @@ namespace City.CaseManager {
 						ConnectionContent cc = new ConnectionContent {
 							DataSource = Convert.ToString(h.GetValue("DataSource", "")),
 							UserID = Convert.ToString(h.GetValue("UserID", "")),
-							Password = Convert.ToString(h.GetValue("Password", "")),
+							Password = AppRegistry.Unprotect(h.GetValue("Password", "")),
 							InitialCatalog = Convert.ToString(h.GetValue("InitialCatalog", "")),
 							Remember = Convert.ToBoolean(h.GetValue("Remember", false)),
 							Time = Convert.ToDateTime(h.GetValue("Time", DateTime.Now))
@@ -159,7 +160,7 @@ namespace City.CaseManager {
 						h.SetValue("Time", cc.Time);
 						if (cc.Remember) {
 							h.SetValue("Remember", cc.Remember);
-							h.SetValue("Password", cc.Password);
+							h.SetValue("Password", AppRegistry.Protect(cc.Password));
 						}
 						else {
 							h.SetValue("Remember", false);
@@ -235,7 +236,7 @@ namespace City.CaseManager {
 		}
 
 		private void iConnect_Click(object sender, EventArgs e) {
-			Connect(textBoxHost.Text.Trim(), textBoxUser.Text.Trim(), textBoxPassword.Text.Trim(), (e is MouseEventArgs) ? false : true);
+			Connect(textBoxHost.Text.Trim(), textBoxUser.Text.Trim(), textBoxPassword.Text, (e is MouseEventArgs) ? false : true);
 		}
 		private void iOK_Click(object sender, EventArgs e) {
 			if (!comboBoxDatabase.Enabled) {
