@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
@@ -145,7 +146,7 @@ namespace City.CaseManager
             listView.Items.Clear();
             listView.Groups.Clear();
 
-            if (string.IsNullOrEmpty(_tableName))
+            if (string.IsNullOrEmpty(_tableName) && string.IsNullOrEmpty(_externalFields))
             {
                 listView.EndUpdate();
                 return;
@@ -154,7 +155,7 @@ namespace City.CaseManager
             List<Field> fields = new List<Field>();
             try
             {
-                foreach (string tableName in _tableName.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+                foreach (string tableName in (_tableName ?? "").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
                     fields.AddRange(Access.QueryFields(tableName));
             }
             catch (Exception ex)
@@ -380,7 +381,7 @@ namespace City.CaseManager
         private void iOK_Click(object sender, EventArgs e)
         {
             if (listBoxFields.CheckedItems.Count < 1) return;
-            foreach (Field field in listBoxFields.CheckedItems)
+            foreach (Field field in listBoxFields.CheckedItems.OfType<Field>())
                 Access.AddField(_table.Name, field);
 
             DialogResult = DialogResult.OK;

@@ -10,11 +10,13 @@ namespace City.CaseManager
     {
         public static bool EditExceptionValue(IWin32Window owner, Field[] fields)
         {
-            FormExceptionValue frm = new FormExceptionValue(fields);
-            if (frm.ShowDialog(owner) != DialogResult.OK)
-                return false;
-            else
-                return true;
+            using (FormExceptionValue frm = new FormExceptionValue(fields))
+            {
+                if (frm.ShowDialog(owner) != DialogResult.OK)
+                    return false;
+                else
+                    return true;
+            }
         }
 
         Field[] _fields;

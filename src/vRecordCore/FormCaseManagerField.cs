@@ -84,9 +84,6 @@ namespace City.CaseManager
             _spliterTriggers.Add(iMenuSpliter6);
             iMenuSpliter6.Tag = "；";
 
-            foreach (ToolStripMenuItem menu in _spliterTriggers)
-                menu.Click += iMenuSpliter_Click;
-
             UpdateSpliterTriggerCheckState();
         }
 

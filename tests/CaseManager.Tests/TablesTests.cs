@@ -115,6 +115,16 @@ namespace City.CaseManager.Tests
             }
             Assert.Equal(new[] { "地址", "状态", "数量" }, Access.QueryFields("巡查工单").Select(f => f.Name));
             Assert.Equal("int", Access.QueryFields("巡查工单").Last().StoreType);
+
+            // 载入失败时列出错误, 全选后确定不出错
+            TestDb.Execute("drop table [工单表字段配置表]");
+            using (FormAttachFields form = new FormAttachFields(table))
+            {
+                CheckedListBox columns = Ui.Get<CheckedListBox>(form, "listBoxFields");
+                Assert.Contains("工单表字段配置表", Assert.IsType<string>(columns.Items.Cast<object>().Single()));
+                Ui.Call(form, "iSelectAll_LinkClicked", form, null);
+                Ui.Call(form, "iOK_Click", form, EventArgs.Empty);
+            }
         }
 
         [Fact]
@@ -183,6 +193,29 @@ namespace City.CaseManager.Tests
         }
 
         [Fact]
+        public void FieldFormOpensOnAShapeOutsideTheList()
+        {
+            TestDb.NewDatabase();
+            CreatePlainTable("巡查工单");
+            AttachedTable("巡查工单", "状态");
+            Field status = Access.QueryFields("巡查工单")[0];
+            status.Shape = "仪表盘";
+            status.Preset = "正常";
+            Access.UpdateField(status);
+
+            using (FormField form = new FormField(status))
+            {
+                form.Show();
+                Assert.Equal("仪表盘", Ui.Get<ComboBox>(form, "comboBoxShape").Text);
+                Assert.Equal("正常", Ui.Get<TextBox>(Ui.Get<FieldControlBase>(form, "_fieldControl"), "textBoxPreset").Text);
+                Ui.Call(form, "iOK_Click", form, EventArgs.Empty);
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+            Field saved = Access.GetField(status.ID);
+            Assert.Equal("仪表盘|正常", saved.Shape + "|" + saved.Preset);
+        }
+
+        [Fact]
         public void ExceptionValueIsSetOnSeveralFieldsAtOnce()
         {
             TestDb.NewDatabase();
@@ -224,6 +257,11 @@ namespace City.CaseManager.Tests
             });
             Assert.Equal(new[] { "拼音：D", "拼音：S", "拼音：Z" }, groups);
             Assert.Equal("地址", picked);
+
+            // 未给表名时, 已选字段作为外部字段列出并保留
+            picked = "地址,数量";
+            Ui.Modal(() => FormFieldset.EditFieldset("", ref picked), form => DialogResult.OK);
+            Assert.Equal("地址,数量", picked);
         }
     }
 }

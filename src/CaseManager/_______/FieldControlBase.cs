@@ -16,6 +16,7 @@ namespace City.CaseManager
         public bool Modified
         {
             get { return _modified; }
+            set { _modified = value; }
         }
 
         public new virtual void Load(Field field)

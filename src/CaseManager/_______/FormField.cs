@@ -95,12 +95,14 @@ namespace City.CaseManager
             checkBoxEditableLater.Checked = _current.EditableLater;
             comboBoxShape.Text = _current.Shape;
             if (string.IsNullOrEmpty(comboBoxShape.Text)) comboBoxShape.SelectedIndex = 0;
+            if (comboBoxShape.SelectedIndex < 0) comboBoxShape_SelectedIndexChanged(comboBoxShape, EventArgs.Empty);
             textBoxUnit.Text = _current.Unit;
             textBoxRowspan.Text = _current.RowSpan.ToString();
             textBoxExceptionValue.Text = _current.ExceptionValue;
             textBoxEventFields.Text = DisplayFields(_current.ExceptionEventFields);
 
             _fieldControl.Load(_current);
+            _fieldControl.Modified = false;
 
             switch (_current.SyncEvent)
             {
@@ -270,6 +272,7 @@ namespace City.CaseManager
             Type compType = GetTypeControlType(comboBoxShape.Text);
             if (_fieldControl == null || _fieldControl.GetType() != compType)
             {
+                if (_fieldControl != null) _fieldControl.Dispose();
                 _fieldControl = Activator.CreateInstance(compType) as FieldControlBase;
                 _fieldControl.Dock = DockStyle.Fill;
                 panelTypeControl.Controls.Clear();
