@@ -523,6 +523,7 @@ namespace City.CaseManager
 
         public static bool FixTableAndColumns(DbTable table, ref string message, bool allowChangeColumnType = true, bool allowReduceColumnLength = false)
         {
+            string messageBefore = message;
             using (SqlCommand cmd = Access.Connection.CreateCommand())
             {
                 // 数据表不存在时创建
@@ -543,6 +544,7 @@ namespace City.CaseManager
                     catch (Exception ex)
                     {
                         message += "[" + table.Name + "] 创建时发生错误: " + ex.Message + "\n";
+                        return false;
                     }
                     return true;
                 }
@@ -643,39 +645,39 @@ namespace City.CaseManager
                 }
                 if (allowChangeColumnType && changeColumns.Count > 0)
                 {
-                    try
+                    foreach (DbColumn c in changeColumns)
                     {
-                        foreach (DbColumn c in changeColumns)
+                        try
                         {
                             cmd.CommandText = "alter table " + quotedName + "\n";
                             cmd.CommandText += "alter column " + c.Name + " " + c.Type;
                             cmd.ExecuteNonQuery();
                         }
-                    }
-                    catch (Exception ex)
-                    {
-                        message += "[" + table.Name + "] 修改字段类型时发生错误: " + ex.Message + "\n";
+                        catch (Exception ex)
+                        {
+                            message += "[" + table.Name + "] 修改字段类型时发生错误: " + ex.Message + "\n";
+                        }
                     }
                 }
 
 
                 if (reduceColumns.Count > 0)
                 {
-                    try
+                    foreach (DbColumn c in reduceColumns)
                     {
-                        foreach (DbColumn c in reduceColumns)
+                        try
                         {
                             cmd.CommandText = "alter table " + quotedName + "\n";
                             cmd.CommandText += "alter column " + c.Name + " " + c.Type;
                             cmd.ExecuteNonQuery();
                         }
-                    }
-                    catch (Exception ex)
-                    {
-                        message += "[" + table.Name + "] 修改字段类型时发生错误: " + ex.Message + "\n";
+                        catch (Exception ex)
+                        {
+                            message += "[" + table.Name + "] 修改字段类型时发生错误: " + ex.Message + "\n";
+                        }
                     }
                 }
-                return string.IsNullOrEmpty(message);
+                return message == messageBefore;
             }
         }
 
