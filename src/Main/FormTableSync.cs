@@ -219,6 +219,7 @@ namespace City.CaseManager
                 switch (comboBoxDestination.SelectedItem as string)
                 {
                     case "<请选择>":
+                        _syncPairs = null;
                         ReloadTables();
                         _currentConnectionContent = comboBoxDestination.SelectedItem;
                         return;
@@ -236,6 +237,7 @@ namespace City.CaseManager
                     form = new FormConnect(false);
                     if (form.ShowDialog() == DialogResult.OK)
                         ok = true;
+                    form.Dispose();
                 }
 
                 if (ok == false)
@@ -613,10 +615,12 @@ namespace City.CaseManager
             var dest = _currentConnectionContent as ConnectionContent;
             var tip = string.Format("将 [{0}\\{1}] 的数据同步到 [{2}]\r\n【注意】将被修改的数据库是 [{2}]", Access.Connection.DataSource,
                                     Access.Connection.Database, dest);
-            var ffts = new FormTableSyncConfirm(src, tip);
-            if (ffts.ShowDialog(this) != DialogResult.OK) return;
+            using (var ffts = new FormTableSyncConfirm(src, tip))
+            {
+                if (ffts.ShowDialog(this) != DialogResult.OK) return;
 
-            Go(src, ffts.AllowRemoveExtra, ffts.AllowChangeFieldType, ffts.AllowReduceFieldLength);
+                Go(src, ffts.AllowRemoveExtra, ffts.AllowChangeFieldType, ffts.AllowReduceFieldLength);
+            }
             MessageBox.Show("数据同步完成！");
 
             try
@@ -626,6 +630,9 @@ namespace City.CaseManager
             catch (Exception err)
             {
                 MessageBox.Show(err.Message);
+                _syncPairs = null;
+                ReloadTables();
+                return;
             }
             ReloadSyncPairs();
         }

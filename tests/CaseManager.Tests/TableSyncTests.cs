@@ -38,18 +38,24 @@ namespace City.CaseManager.Tests
             return Ui.Get<List<SyncPair>>(form, "_syncPairs");
         }
 
-        static void Sync(FormTableSync form, bool risky)
+        /// <summary>
+        /// 勾选全部表并确认同步, 返回确认窗口中的变更报告
+        /// </summary>
+        static string Sync(FormTableSync form, bool risky)
         {
+            string report = null;
             foreach (ListViewItem item in Ui.Get<ListView>(form, "listViewTables").Items) item.Checked = true;
             Ui.Modal(() => Ui.Call(form, "iOK_Click", form, EventArgs.Empty),
                 confirm =>
                 {
                     foreach (string name in new[] { "checkBoxRemoveExtraFields", "checkBoxChangeFieldType", "checkBoxReduceFieldLength" })
                         Ui.Get<CheckBox>(confirm, name).Checked = risky;
+                    report = Ui.Get<RichTextBox>(confirm, "richTextBox").Text;
                     Ui.Call(confirm, "iOK_Click", confirm, EventArgs.Empty);
                     return DialogResult.OK;
                 },
                 done => DialogResult.OK);
+            return report;
         }
 
         [Fact]
@@ -87,7 +93,10 @@ namespace City.CaseManager.Tests
                 Assert.Equal(SyncDiffType.MissDbTable | SyncDiffType.MissTableInfo | SyncDiffType.MissFieldInfo, b.DiffType);
                 Assert.Equal(2, Ui.Get<ListView>(form, "listViewTables").Items.Count);
 
-                Sync(form, true);
+                string report = Sync(form, true);
+                Assert.Contains("补充物理字段：[数量]", report);
+                Assert.Contains("[备注] 长度：varchar(50) 扩大至 varchar(200)", report);
+                Assert.Contains("[名称] 类型：int 变更为 varchar(50)", report);
                 Assert.All(Pairs(form), p => Assert.Equal(SyncDiffType.None, p.DiffType));
                 Assert.Empty(Ui.Get<ListView>(form, "listViewTables").Items);
             }

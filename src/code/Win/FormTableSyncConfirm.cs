@@ -49,6 +49,7 @@ namespace City.CaseManager
 
         private List<SyncPair> _syncPairs = null;
         private string _targetText = null;
+        private List<Font> _fonts = new List<Font>();
         private System.ComponentModel.IContainer components = null;
         /// <param name="syncPairs">需要同步的表</param>
         /// <param name="targetText">目标描述</param>
@@ -75,8 +76,11 @@ namespace City.CaseManager
                     this.richTextBox.Font.Unit, 
                     this.richTextBox.Font.GdiCharSet, 
                     this.richTextBox.Font.GdiVerticalFont);
+                _fonts.Add(font);
             }
-            this.richTextBox.SelectionFont = new Font(font, style);
+            Font selectionFont = new Font(font, style);
+            _fonts.Add(selectionFont);
+            this.richTextBox.SelectionFont = selectionFont;
 
             this.richTextBox.SelectionColor = color;
             this.richTextBox.SelectedText = text;
@@ -115,6 +119,8 @@ namespace City.CaseManager
         public void ReloadPairs()
         {
             this.richTextBox.Clear();
+            _fonts.ForEach(f => f.Dispose()); // 清空后文本不再使用之前的字体
+            _fonts.Clear();
 
             this.richTextBox.SelectionAlignment = HorizontalAlignment.Center;
             this.AppendText("工单流程中心表、字段同步内容总览", Color.Black, fontSize: 12f);
@@ -165,7 +171,7 @@ namespace City.CaseManager
                     this.NewLine();
                 }
                 // 调整字段长度
-                else if ((syncPair.DiffType & SyncDiffType.DiffDbColumnLength) == SyncDiffType.DiffDbColumnLength)
+                if ((syncPair.DiffType & SyncDiffType.DiffDbColumnLength) == SyncDiffType.DiffDbColumnLength)
                 {
                     foreach (var destDbColumn in syncPair.DiffLengthDbColumns)
                     {
@@ -220,7 +226,7 @@ namespace City.CaseManager
                     }
                 }
                 // 调整字段类型
-                else if ((syncPair.DiffType & SyncDiffType.DiffDbColumn) == SyncDiffType.DiffDbColumn)
+                if ((syncPair.DiffType & SyncDiffType.DiffDbColumn) == SyncDiffType.DiffDbColumn)
                 {
                     foreach (var destDbColumn in syncPair.DiffDbColumns)
                     {
@@ -432,12 +438,14 @@ namespace City.CaseManager
 
         private void iSaveReport_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            var dialog = new SaveFileDialog();
-            dialog.FileName = "工单流程中心表、字段同步内容总览.rtf";
-            dialog.Filter = "RTF 文档|*.rtf";
-            if (dialog.ShowDialog(this) != DialogResult.OK) return;
+            using (var dialog = new SaveFileDialog())
+            {
+                dialog.FileName = "工单流程中心表、字段同步内容总览.rtf";
+                dialog.Filter = "RTF 文档|*.rtf";
+                if (dialog.ShowDialog(this) != DialogResult.OK) return;
 
-            this.richTextBox.SaveFile(dialog.FileName, RichTextBoxStreamType.RichText);
+                this.richTextBox.SaveFile(dialog.FileName, RichTextBoxStreamType.RichText);
+            }
         }
 
         private void iOK_Click(object sender, EventArgs e)
@@ -455,6 +463,7 @@ namespace City.CaseManager
                 components.Dispose();
             }
             base.Dispose(disposing);
+            if (disposing) _fonts.ForEach(f => f.Dispose());
         }
 
         #region Windows Form Designer generated code
