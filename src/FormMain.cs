@@ -134,37 +134,37 @@ namespace City.CaseManager
 
         void iTableSync_Click(object sender, EventArgs e)
         {
-            new FormTableSync().ShowDialog(this);
+            using (FormTableSync form = new FormTableSync()) form.ShowDialog(this);
         }
 
         void iLedgers_Click(object sender, EventArgs e)
         {
-            new FormLedgers().ShowDialog(this);
+            using (FormLedgers form = new FormLedgers()) form.ShowDialog(this);
         }
 
         void iCurings_Click(object sender, EventArgs e)
         {
-            new FormCurings().ShowDialog(this);
+            using (FormCurings form = new FormCurings()) form.ShowDialog(this);
         }
 
         void iTransform_Click(object sender, EventArgs e)
         {
-            new FormTransform().ShowDialog(this);
+            using (FormTransform form = new FormTransform()) form.ShowDialog(this);
         }
 
         void iFlows_Click(object sender, EventArgs e)
         {
-            new FormFlows().ShowDialog(this);
+            using (FormFlows form = new FormFlows()) form.ShowDialog(this);
         }
 
         void iReports_Click(object sender, EventArgs e)
         {
-            new FormReports().ShowDialog(this);
+            using (FormReports form = new FormReports()) form.ShowDialog(this);
         }
 
         void iEventTypes_Click(object sender, EventArgs e)
         {
-            new FormEventTypes().ShowDialog(this);
+            using (FormEventTypes form = new FormEventTypes()) form.ShowDialog(this);
         }
 
         private ToolStrip toolStrip;
