@@ -184,7 +184,7 @@ order by 工单表字段配置表.显示顺序
                     {
                         join=" join [CIV_PATROL_TASK] on CIV_PATROL_TASK_POINT.[TaskID]=CIV_PATROL_TASK.ID ";
                     }
-                   queryCommand.CommandText = string.Format("select count(0) from " + task.TableName +" with(nolock) "+ join + "  where ({0})", string.Join(" and ", clause.ToArray()));
+                   queryCommand.CommandText = string.Format("select count(0) from " + task.TableName +" with(nolock) "+ join + "  where ({0})", string.Join(" or ", clause.ToArray()));
                     
                     if (!string.IsNullOrEmpty(task.Clause))
                         queryCommand.CommandText = queryCommand.CommandText + " and " + task.Clause;
@@ -311,7 +311,6 @@ order by 工单表字段配置表.显示顺序
                                     {
                                         errorWriter.WriteLine(string.Format("{0},{1}: {2}", task.TableName, clauseBeyondDefine, ex.Message));
                                         firstError = string.Format("{0},{1}: {2}", task.TableName, clauseBeyondDefine, "数据转换失败！");
-                                        continue;
                                     }
                                 }
                                 else
@@ -322,7 +321,7 @@ order by 工单表字段配置表.显示顺序
 
                                           if (string.IsNullOrEmpty(value)) // 可能是空项, 添加到新的字典项中, 需要复原以便之后 update
                                           {
-                                              newDict.Add(name, value);
+                                              newDict.Add(name, reader[name]);
                                           }
                                           else
                                           {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -52,6 +53,33 @@ namespace City.CaseManager.Tests
                 Assert.All(errs, f => Assert.Contains("Geometry={x:", File.ReadAllText(f)));
                 Directory.Delete(Path.GetDirectoryName(Path.GetDirectoryName(folder)), true);
             }
+        }
+
+        [Fact]
+        public void RowsWithOneFieldSetAreCountedKeptNullAndABadXyRowSpoilsNotTheNext()
+        {
+            TestDb.NewDatabase();
+            TestDb.Execute("create table PATROL_PLANPATH (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, PATHRANGE varchar(500) NULL, PATHPOLY varchar(500) NULL)");
+            TestDb.Execute("insert into PATROL_PLANPATH (PATHRANGE) values ('{\"x\":20,\"y\":10}')");
+            TestDb.Execute("create table 坐标表 (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, X float NULL, Y float NULL)");
+            TestDb.Execute("insert into 坐标表 (X, Y) values (20, NULL)");
+            TestDb.Execute("insert into 坐标表 (X, Y) values (20, 10)");
+            CoordTrans.Config = new CoordTransConfig { transParam = new TransParamFour { DX = 100, DY = 200, R = 324000, M = 1000 } };
+            Transfrom.TestMode = false;
+
+            List<int> progress = new List<int>();
+            StringWriter err = new StringWriter();
+            Assert.True(Transfrom.Execute(new List<TransTask> {
+                new TransTask("巡检", "PATROL_PLANPATH", "PATHRANGE, PATHPOLY", "geometry*", ""),
+                new TransTask("坐标", "坐标表", "X, Y", "xyPair", "") }, s => { }, progress.Add, err, new StringWriter()));
+
+            Assert.Equal(new[] { 333, 666, 1000 }, progress);
+            Assert.Equal("{\"x\":210.01,\"y\":79.98}", TestDb.Scalar("select PATHRANGE from PATROL_PLANPATH"));
+            Assert.Equal(DBNull.Value, TestDb.Scalar("select PATHPOLY from PATROL_PLANPATH"));
+            Assert.Contains("坐标表,ID=1: (X, Y) 两个字段值其中一个为空", err.ToString());
+            Assert.Equal(20.0, Convert.ToDouble(TestDb.Scalar("select X from 坐标表 where ID = 1")));
+            Assert.Equal(210.01, Convert.ToDouble(TestDb.Scalar("select X from 坐标表 where ID = 2")), 6);
+            Assert.Equal(79.98, Convert.ToDouble(TestDb.Scalar("select Y from 坐标表 where ID = 2")), 6);
         }
     }
 }
