@@ -191,7 +191,7 @@ order by 工单表字段配置表.显示顺序
                     //新的任务点表 需要 过滤未开始或正在进行中的巡检任务
                     if ("CIV_PATROL_TASK_POINT" == task.TableName.ToUpper() && 服务.Setting.taskPointSelect == "noFinish")
                     {
-                        queryCommand.CommandText += " and ((getdate() between [StartTime] and [EndTime]) or ([StartTime]>getdate()) and [IsExist]=1)";
+                        queryCommand.CommandText += " and (((getdate() between [StartTime] and [EndTime]) or ([StartTime]>getdate())) and [IsExist]=1)";
                     }
                     task.Count = Convert.ToInt32(queryCommand.ExecuteScalar());
                     totalCount += task.Count;
@@ -247,7 +247,7 @@ order by 工单表字段配置表.显示顺序
                         //新的任务点表 需要 过滤未开始或正在进行中的巡检任务
                         if ("CIV_PATROL_TASK_POINT" == task.TableName.ToUpper() && 服务.Setting.taskPointSelect == "noFinish")
                         {
-                            queryCommand.CommandText += " and ((getdate() between [StartTime] and [EndTime]) or ([StartTime]>getdate()) and [IsExist]=1)";
+                            queryCommand.CommandText += " and (((getdate() between [StartTime] and [EndTime]) or ([StartTime]>getdate())) and [IsExist]=1)";
                         }
                         using (SqlDataReader reader = queryCommand.ExecuteReader())
                         {
