@@ -228,7 +228,7 @@ order by 工单表字段配置表.显示顺序
                         finishedCount += task.Count;
                         cbProgress((finishedCount * 1000) / totalCount);
 
-                        errorWriter.WriteLine(string.Format(string.Format("{0}({1}): {2}", task.TableName, fieldList, "字段数不为 2, 无法确定 x,y 坐标字段")));
+                        errorWriter.WriteLine(string.Format(string.Format("{0}({1}): {2}", task.TableName, string.Join(", ", fieldList.ToArray()), "字段数不为 2, 无法确定 x,y 坐标字段")));
                         continue;
                     }
 
