@@ -41,6 +41,13 @@ namespace City.CaseManager
                     if (item.Group == null)
                         item.Group = listViewLedgers.Groups.Add(ledger.Type, ledger.Type);
                 }
+
+                if (ledger.ID == selectedLedgerId)
+                {
+                    item.Selected = true;
+                    item.Focused = true;
+                    item.EnsureVisible();
+                }
             }
             listViewLedgers.EndUpdate();
         }
