@@ -21,9 +21,11 @@ namespace City.CaseManager
 		/// <returns>系统成功添加视图时返回所添加的视图对象。如果用户取消则返回 null。</returns>
 		static public ReportView AddReportView(IWin32Window owner, Report report)
 		{
-			FormReportView form = new FormReportView(report, null);
-			if (form.ShowDialog(owner) != DialogResult.OK) return null;
-			return form._view;
+			using (FormReportView form = new FormReportView(report, null))
+			{
+				if (form.ShowDialog(owner) != DialogResult.OK) return null;
+				return form._view;
+			}
 		}
 
 		/// <summary>
@@ -35,9 +37,11 @@ namespace City.CaseManager
 		/// <returns>用户点击“确定”返回编辑后的视图对象。默认视图的编辑修改也会反映到视图对象上。如果用户取消则返回 null。</returns>
 		static public ReportView EditReportView(IWin32Window owner, Report report, ReportView view)
 		{
-			FormReportView form = new FormReportView(report, view);
-			if (form.ShowDialog(owner) != DialogResult.OK) return null;
-			return form._view;
+			using (FormReportView form = new FormReportView(report, view))
+			{
+				if (form.ShowDialog(owner) != DialogResult.OK) return null;
+				return form._view;
+			}
 		}
 
 		#endregion

@@ -18,8 +18,8 @@ namespace City.CaseManager
 		/// <returns>用户点击“确定”返回 true。</returns>
 		static public bool EditClause(IWin32Window owner, Report report, ReportView view, ReportViewClause clause)
 		{
-			FormReportViewClause form = new FormReportViewClause(report, view, clause);
-			return form.ShowDialog(owner) == DialogResult.OK;
+			using (FormReportViewClause form = new FormReportViewClause(report, view, clause))
+				return form.ShowDialog(owner) == DialogResult.OK;
 		}
 
 		private const string NoFilter = "(不绑定条件)";

@@ -13,8 +13,8 @@ namespace City.CaseManager
 		/// <returns>成功返回新的筛选条件实例，否则返回 null。</returns>
 		public static ReportFilter AddReportFilter(IWin32Window owner, Report report)
 		{
-			var f = new FormReportFilter(report, null);
-			return (f.ShowDialog(owner) == DialogResult.OK ? f._filter : null);
+			using (var f = new FormReportFilter(report, null))
+				return (f.ShowDialog(owner) == DialogResult.OK ? f._filter : null);
 		}
 
 		/// <summary>
@@ -26,8 +26,8 @@ namespace City.CaseManager
 		/// <returns>成功返回新的筛选条件实例，否则返回 null。</returns>
 		public static ReportFilter EditReportFilter(IWin32Window owner, Report report, ReportFilter filter)
 		{
-			var f = new FormReportFilter(report, filter);
-			return (f.ShowDialog(owner) == DialogResult.OK ? f._filter : null);
+			using (var f = new FormReportFilter(report, filter))
+				return (f.ShowDialog(owner) == DialogResult.OK ? f._filter : null);
 		}
 
 		// 使用这个实例构造筛选条件字符串。

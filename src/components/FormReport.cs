@@ -48,14 +48,14 @@ namespace City.CaseManager
 
         public static int AddReport(IWin32Window owner)
         {
-            var form = new FormReport(0);
-            return form.ShowDialog(owner) == DialogResult.OK ? form._report.ID : 0;
+            using (var form = new FormReport(0))
+                return form.ShowDialog(owner) == DialogResult.OK ? form._report.ID : 0;
         }
 
         public static bool EditReport(IWin32Window owner, int reportId)
         {
-            var form = new FormReport(reportId);
-            return form.ShowDialog(owner) == DialogResult.OK ? true : false;
+            using (var form = new FormReport(reportId))
+                return form.ShowDialog(owner) == DialogResult.OK ? true : false;
         }
 
         private Report _report = new Report();
