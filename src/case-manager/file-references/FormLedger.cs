@@ -7,18 +7,22 @@ namespace City.CaseManager
     {
         public static Ledger AddLedger(IWin32Window owner)
         {
-            FormLedger form = new FormLedger();
-            if (form.ShowDialog(owner) != DialogResult.OK)
-                return null;
-            return form.Ledger;
+            using (FormLedger form = new FormLedger())
+            {
+                if (form.ShowDialog(owner) != DialogResult.OK)
+                    return null;
+                return form.Ledger;
+            }
         }
 
         public static Ledger EditLedger(IWin32Window owner, int ledgerId)
         {
-            FormLedger form = new FormLedger(ledgerId);
-            if (form.ShowDialog(owner) != DialogResult.OK)
-                return null;
-            return form.Ledger;
+            using (FormLedger form = new FormLedger(ledgerId))
+            {
+                if (form.ShowDialog(owner) != DialogResult.OK)
+                    return null;
+                return form.Ledger;
+            }
         }
 
         public Ledger Ledger = null;
