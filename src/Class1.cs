@@ -782,10 +782,12 @@ public class FormSelectEventTypes : System.Windows.Forms.Form
 {
     public static string EditEventTypes(System.Windows.Forms.IWin32Window owner, string selectedEvents)
     {
-        FormSelectEventTypes form = new FormSelectEventTypes(selectedEvents);
-        if (form.ShowDialog(owner) != System.Windows.Forms.DialogResult.OK)
-            return selectedEvents;
-        return form._selectedEvents;
+        using (FormSelectEventTypes form = new FormSelectEventTypes(selectedEvents))
+        {
+            if (form.ShowDialog(owner) != System.Windows.Forms.DialogResult.OK)
+                return selectedEvents;
+            return form._selectedEvents;
+        }
     }
 
     private System.Windows.Forms.ListView listViewEvents;

@@ -74,18 +74,22 @@ namespace City.CaseManager
 
         public static Curing AddCuring(IWin32Window owner)
         {
-            FormCuring form = new FormCuring();
-            if (form.ShowDialog(owner) != DialogResult.OK)
-                return null;
-            return form.Curing;
+            using (FormCuring form = new FormCuring())
+            {
+                if (form.ShowDialog(owner) != DialogResult.OK)
+                    return null;
+                return form.Curing;
+            }
         }
 
         public static Curing EditCuring(IWin32Window owner, int curingId)
         {
-            FormCuring form = new FormCuring(curingId);
-            if (form.ShowDialog(owner) != DialogResult.OK)
-                return null;
-            return form.Curing;
+            using (FormCuring form = new FormCuring(curingId))
+            {
+                if (form.ShowDialog(owner) != DialogResult.OK)
+                    return null;
+                return form.Curing;
+            }
         }
 
         public Curing Curing = null;
