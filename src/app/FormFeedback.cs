@@ -10,18 +10,22 @@ namespace City.CaseManager
     {
         public static Feedback AddFeedback(IWin32Window owner, string curingName)
         {
-            FormFeedback form = new FormFeedback(0, curingName);
-            if (form.ShowDialog(owner) != DialogResult.OK)
-                return null;
-            return form.Feedback;
+            using (FormFeedback form = new FormFeedback(0, curingName))
+            {
+                if (form.ShowDialog(owner) != DialogResult.OK)
+                    return null;
+                return form.Feedback;
+            }
         }
 
         public static Feedback EditFeedback(IWin32Window owner, int id, string curingName)
         {
-            FormFeedback form = new FormFeedback(id, curingName);
-            if (form.ShowDialog(owner) != DialogResult.OK)
-                return null;
-            return form.Feedback;
+            using (FormFeedback form = new FormFeedback(id, curingName))
+            {
+                if (form.ShowDialog(owner) != DialogResult.OK)
+                    return null;
+                return form.Feedback;
+            }
         }
 
         public Feedback Feedback = null;

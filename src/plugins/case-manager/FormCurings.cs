@@ -136,18 +136,21 @@ namespace City.CaseManager {
                 && Access.IsColumnExist(curing.LedgerTable, "设备类型")
                 && Access.IsColumnExist(curing.LedgerTable, "部件类型")
                 && Access.IsColumnExist(curing.LedgerTable, "反馈类型")) {
-                FormEquipmentFeedbacks feedbacks = new FormEquipmentFeedbacks(curing.Name);
-                feedbacks.ShowDialog(this);
+                using (FormEquipmentFeedbacks feedbacks = new FormEquipmentFeedbacks(curing.Name)) {
+                    feedbacks.ShowDialog(this);
+                }
             } else {
-                FormFilterFeedbacks feedbacks = new FormFilterFeedbacks(curing.Name);
-                feedbacks.ShowDialog(this);
+                using (FormFilterFeedbacks feedbacks = new FormFilterFeedbacks(curing.Name)) {
+                    feedbacks.ShowDialog(this);
+                }
             }
             this.ReloadCurings(curing.ID);
         }
 
         private void iEditAllFeedback_Click(object sender, EventArgs e) {
-            FormFilterFeedbacks feedbacks = new FormFilterFeedbacks();
-            feedbacks.ShowDialog(this);
+            using (FormFilterFeedbacks feedbacks = new FormFilterFeedbacks()) {
+                feedbacks.ShowDialog(this);
+            }
             this.ReloadCurings();
         }
     }
