@@ -184,14 +184,14 @@ order by 工单表字段配置表.显示顺序
                     {
                         join=" join [CIV_PATROL_TASK] on CIV_PATROL_TASK_POINT.[TaskID]=CIV_PATROL_TASK.ID ";
                     }
-                   queryCommand.CommandText = string.Format("select count(0) from " + task.TableName +" with(nolock) "+ join + "  where ({0})", string.Join(" and ", clause.ToArray()));
+                   queryCommand.CommandText = string.Format("select count(0) from " + task.TableName +" with(nolock) "+ join + "  where ({0})", string.Join(" or ", clause.ToArray()));
                     
                     if (!string.IsNullOrEmpty(task.Clause))
                         queryCommand.CommandText = queryCommand.CommandText + " and " + task.Clause;
                     //新的任务点表 需要 过滤未开始或正在进行中的巡检任务
                     if ("CIV_PATROL_TASK_POINT" == task.TableName.ToUpper() && 服务.Setting.taskPointSelect == "noFinish")
                     {
-                        queryCommand.CommandText += " and ((getdate() between [StartTime] and [EndTime]) or ([StartTime]>getdate()) and [IsExist]=1)";
+                        queryCommand.CommandText += " and (((getdate() between [StartTime] and [EndTime]) or ([StartTime]>getdate())) and [IsExist]=1)";
                     }
                     task.Count = Convert.ToInt32(queryCommand.ExecuteScalar());
                     totalCount += task.Count;
@@ -228,7 +228,7 @@ order by 工单表字段配置表.显示顺序
                         finishedCount += task.Count;
                         cbProgress((finishedCount * 1000) / totalCount);
 
-                        errorWriter.WriteLine(string.Format(string.Format("{0}({1}): {2}", task.TableName, fieldList, "字段数不为 2, 无法确定 x,y 坐标字段")));
+                        errorWriter.WriteLine(string.Format(string.Format("{0}({1}): {2}", task.TableName, string.Join(", ", fieldList.ToArray()), "字段数不为 2, 无法确定 x,y 坐标字段")));
                         continue;
                     }
 
@@ -247,7 +247,7 @@ order by 工单表字段配置表.显示顺序
                         //新的任务点表 需要 过滤未开始或正在进行中的巡检任务
                         if ("CIV_PATROL_TASK_POINT" == task.TableName.ToUpper() && 服务.Setting.taskPointSelect == "noFinish")
                         {
-                            queryCommand.CommandText += " and ((getdate() between [StartTime] and [EndTime]) or ([StartTime]>getdate()) and [IsExist]=1)";
+                            queryCommand.CommandText += " and (((getdate() between [StartTime] and [EndTime]) or ([StartTime]>getdate())) and [IsExist]=1)";
                         }
                         using (SqlDataReader reader = queryCommand.ExecuteReader())
                         {
@@ -311,7 +311,6 @@ order by 工单表字段配置表.显示顺序
                                     {
                                         errorWriter.WriteLine(string.Format("{0},{1}: {2}", task.TableName, clauseBeyondDefine, ex.Message));
                                         firstError = string.Format("{0},{1}: {2}", task.TableName, clauseBeyondDefine, "数据转换失败！");
-                                        continue;
                                     }
                                 }
                                 else
@@ -322,7 +321,7 @@ order by 工单表字段配置表.显示顺序
 
                                           if (string.IsNullOrEmpty(value)) // 可能是空项, 添加到新的字典项中, 需要复原以便之后 update
                                           {
-                                              newDict.Add(name, value);
+                                              newDict.Add(name, reader[name]);
                                           }
                                           else
                                           {
