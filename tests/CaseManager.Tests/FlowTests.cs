@@ -196,6 +196,25 @@ namespace City.CaseManager.Tests
         }
 
         [Fact]
+        public void TimeLimitRuleOverHundredHoursIsEdited()
+        {
+            Flow flow = NewFlow();
+            var nodes = Access.QueryFlowNodes(flow.ID);
+            Access.AddFlowTimer(new FlowTimer { FlowName = flow.Name, Name = "维修时限", StartNode = nodes[0].Name, EndNode = nodes[1].Name, TimeLimit = 720 });
+            using (FormFlowTimers form = new FormFlowTimers(flow.ID))
+            {
+                form.Show();
+                Focus(Ui.Get<ListView>(form, "listViewNodes"), t => true);
+                Ui.Modal(() => Ui.Call(form, "iMenuEdit_Click", form, EventArgs.Empty), Dialog(f =>
+                {
+                    Assert.Equal(720, Ui.Get<NumericUpDown>(f, "textTimeLimit").Value); // 30 天
+                    Ui.Get<NumericUpDown>(f, "textTimeLimit").Value = 2160;
+                }));
+            }
+            Assert.Equal(2160, Convert.ToInt32(TestDb.Scalar("select 默认时限 from 工单时限规则配置表")));
+        }
+
+        [Fact]
         public void TimeLimitRuleWithoutNameOrNodesIsNotSaved()
         {
             Flow flow = NewFlow();

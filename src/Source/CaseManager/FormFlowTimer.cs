@@ -383,6 +383,7 @@ namespace City.CaseManager
             // textTimeLimit
             //
             this.textTimeLimit.Location = new Point(83, 92);
+            this.textTimeLimit.Maximum = new decimal(new int[] { 2147483647, 0, 0, 0 });
             this.textTimeLimit.Name = "textTimeLimit";
             this.textTimeLimit.Size = new Size(126, 21);
             this.textTimeLimit.TabIndex = 9;
