@@ -75,12 +75,14 @@ namespace City.CaseManager
 		 ***********************************************************************/
 		public static int AddEventType(IWin32Window owner)
 		{
-			FormEventType form = new FormEventType(0);
-			form.Text = "添加事件类型";
-			if( form.ShowDialog(owner) != DialogResult.OK )
-				return 0;
-			else
-				return form.EventTypeId;
+			using( FormEventType form = new FormEventType(0) )
+			{
+				form.Text = "添加事件类型";
+				if( form.ShowDialog(owner) != DialogResult.OK )
+					return 0;
+				else
+					return form.EventTypeId;
+			}
 		}
 
 		/************************************************************************
@@ -89,12 +91,14 @@ namespace City.CaseManager
 		 ***********************************************************************/
 		public static int EditEventType(IWin32Window owner, int eventTypeId)
 		{
-			FormEventType form = new FormEventType(eventTypeId);
-			form.Text = "修改事件类型";
-			if( form.ShowDialog(owner) != DialogResult.OK )
-				return 0;
-			else
-				return form.EventTypeId;
+			using( FormEventType form = new FormEventType(eventTypeId) )
+			{
+				form.Text = "修改事件类型";
+				if( form.ShowDialog(owner) != DialogResult.OK )
+					return 0;
+				else
+					return form.EventTypeId;
+			}
 		}
 
 		public FormEventType(int eventTypeId)

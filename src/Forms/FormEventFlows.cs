@@ -117,8 +117,10 @@ namespace City.CaseManager
             if (flow == null)
                 return;
 
-            FormFlowNodes dialog = new FormFlowNodes(flow.ID);
-            dialog.ShowDialog(this);
+            using (FormFlowNodes dialog = new FormFlowNodes(flow.ID))
+            {
+                dialog.ShowDialog(this);
+            }
         }
 
         private void iMoveUp_Click(object sender, EventArgs e)

@@ -11,10 +11,12 @@ namespace City.CaseManager
     {
         public static bool EditFlowExtend(IWin32Window owner, int flowId)
         {
-            FormFlowExtend f = new FormFlowExtend(flowId);
-            if (f.ShowDialog(owner) != DialogResult.OK)
+            using (FormFlowExtend f = new FormFlowExtend(flowId))
             {
-                return false;
+                if (f.ShowDialog(owner) != DialogResult.OK)
+                {
+                    return false;
+                }
             }
             return true;
         }

@@ -134,8 +134,10 @@ namespace City.CaseManager
             FlowNode node = (FlowNode)this.listViewNodes.FocusedItem.Tag;
             if (node.Extend == null) return; // 未配置扩展版面。
 
-            FormFlowNodePages formPages = new FormFlowNodePages(node.ID);
-            formPages.ShowDialog(this);
+            using (FormFlowNodePages formPages = new FormFlowNodePages(node.ID))
+            {
+                formPages.ShowDialog(this);
+            }
             ReloadFlowNodes();
         }
     }

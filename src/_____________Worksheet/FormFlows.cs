@@ -93,8 +93,10 @@ namespace City.CaseManager
             if (this.listViewFlows.FocusedItem == null) return;
             Flow flow = (Flow)this.listViewFlows.FocusedItem.Tag;
 
-            FormFlowNodes form = new FormFlowNodes(flow.ID);
-            form.ShowDialog(this);
+            using (FormFlowNodes form = new FormFlowNodes(flow.ID))
+            {
+                form.ShowDialog(this);
+            }
         }
 
         private void iMenuEditNodes_Click(Object sender, EventArgs e)
@@ -123,8 +125,10 @@ namespace City.CaseManager
             if (this.listViewFlows.FocusedItem == null) return;
             Flow flow = (Flow)this.listViewFlows.FocusedItem.Tag;
 
-            FormFlowTimers form = new FormFlowTimers(flow.ID);
-            form.ShowDialog(this);
+            using (FormFlowTimers form = new FormFlowTimers(flow.ID))
+            {
+                form.ShowDialog(this);
+            }
         }
     }
 }

@@ -40,18 +40,19 @@ namespace City.CaseManager
         /// <param name="flowName">需新增规则的流程名称。</param>
         public static FlowTimer Add(IWin32Window owner, string flowName)
         {
-            FormFlowTimer form = new FormFlowTimer();
+            using (FormFlowTimer form = new FormFlowTimer())
+            {
+                form._flow = Access.GetFlow(flowName);
+                if (form._flow == null)
+                    throw new Exception("流程不存在。");
 
-            form._flow = Access.GetFlow(flowName);
-            if (form._flow == null)
-                throw new Exception("流程不存在。");
+                form._flowTimer = new FlowTimer();
 
-            form._flowTimer = new FlowTimer();
-
-            if (form.ShowDialog(owner) != DialogResult.OK)
-                return null;
-            else
-                return Access.AddFlowTimer(form._flowTimer);
+                if (form.ShowDialog(owner) != DialogResult.OK)
+                    return null;
+                else
+                    return Access.AddFlowTimer(form._flowTimer);
+            }
         }
 
         /// <summary>
@@ -61,20 +62,21 @@ namespace City.CaseManager
         /// <param name="flowTimer">需编辑的流程时限规则。</param>
         public static FlowTimer Edit(IWin32Window owner, FlowTimer flowTimer)
         {
-            FormFlowTimer form = new FormFlowTimer();
+            using (FormFlowTimer form = new FormFlowTimer())
+            {
+                form._flow = Access.GetFlow(flowTimer.FlowName);
+                if (form._flow == null)
+                    throw new Exception("流程不存在。");
 
-            form._flow = Access.GetFlow(flowTimer.FlowName);
-            if (form._flow == null)
-                throw new Exception("流程不存在。");
+                form._flowTimer = flowTimer;
 
-            form._flowTimer = flowTimer;
-
-            if (form.ShowDialog(owner) != DialogResult.OK)
-                return null;
-            else if (!Access.UpdateFlowTimer(form._flowTimer))
-                return null;
-            else
-                return form._flowTimer;
+                if (form.ShowDialog(owner) != DialogResult.OK)
+                    return null;
+                else if (!Access.UpdateFlowTimer(form._flowTimer))
+                    return null;
+                else
+                    return form._flowTimer;
+            }
         }
 
         private Flow _flow = null;

@@ -263,8 +263,10 @@ namespace City.CaseManager
         /// <param name="e"></param>
         private void iReorder_Click(object sender, EventArgs e)
         {
-            FormEventTypeOrder fk = new FormEventTypeOrder();
-            if (fk.ShowDialog(this) != System.Windows.Forms.DialogResult.OK) return;
+            using (FormEventTypeOrder fk = new FormEventTypeOrder())
+            {
+                if (fk.ShowDialog(this) != System.Windows.Forms.DialogResult.OK) return;
+            }
             ReloadEvents();
         }
 
@@ -282,8 +284,10 @@ namespace City.CaseManager
         {
             if (listViewEvents.FocusedItem == null) return;
             EventType etype = listViewEvents.FocusedItem.Tag as EventType;
-            FormEventFlows fm = new FormEventFlows(etype.ID);
-            fm.ShowDialog();
+            using (FormEventFlows fm = new FormEventFlows(etype.ID))
+            {
+                fm.ShowDialog();
+            }
             this.ReloadEvents();
         }
 

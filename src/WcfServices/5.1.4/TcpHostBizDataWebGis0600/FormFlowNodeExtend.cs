@@ -12,10 +12,12 @@ namespace City.CaseManager
     {
         public static bool EditFlowNodeExtend(IWin32Window owner, int flowNodeId)
         {
-            FormFlowNodeExtend f = new FormFlowNodeExtend(flowNodeId);
-            if (f.ShowDialog(owner) != DialogResult.OK)
+            using (FormFlowNodeExtend f = new FormFlowNodeExtend(flowNodeId))
             {
-                return false;
+                if (f.ShowDialog(owner) != DialogResult.OK)
+                {
+                    return false;
+                }
             }
             return true;
         }

@@ -7,24 +7,28 @@ namespace City.CaseManager
     {
         public static FlowNodeExtendPage Add(IWin32Window owner, int flowNodeId, int order = 0)
         {
-            var form = new FormFlowNodePage();
-            FlowNode flowNode = Access.GetFlowNode(flowNodeId);
-            if (flowNode == null) throw new Exception("流程节点不存在。");
-            form._flowNodeExtendPage = new FlowNodeExtendPage();
-            form._flowNodeExtendPage.FlowName = flowNode.FlowName;
-            form._flowNodeExtendPage.NodeName = flowNode.Name;
-            form._flowNodeExtendPage.Order = order;
-            if (form.ShowDialog(owner) != DialogResult.OK) return null;
-            return Access.AddFlowNodeExtendPage(form._flowNodeExtendPage);
+            using (var form = new FormFlowNodePage())
+            {
+                FlowNode flowNode = Access.GetFlowNode(flowNodeId);
+                if (flowNode == null) throw new Exception("流程节点不存在。");
+                form._flowNodeExtendPage = new FlowNodeExtendPage();
+                form._flowNodeExtendPage.FlowName = flowNode.FlowName;
+                form._flowNodeExtendPage.NodeName = flowNode.Name;
+                form._flowNodeExtendPage.Order = order;
+                if (form.ShowDialog(owner) != DialogResult.OK) return null;
+                return Access.AddFlowNodeExtendPage(form._flowNodeExtendPage);
+            }
         }
 
         public static FlowNodeExtendPage Edit(IWin32Window owner, FlowNodeExtendPage flowNodeExtendPage)
         {
-            var form = new FormFlowNodePage();
-            form._flowNodeExtendPage = flowNodeExtendPage;
-            if (form.ShowDialog(owner) != DialogResult.OK) return null;
-            if (!Access.UpdateFlowNodeExtendPage(form._flowNodeExtendPage)) return null;
-            return form._flowNodeExtendPage;
+            using (var form = new FormFlowNodePage())
+            {
+                form._flowNodeExtendPage = flowNodeExtendPage;
+                if (form.ShowDialog(owner) != DialogResult.OK) return null;
+                if (!Access.UpdateFlowNodeExtendPage(form._flowNodeExtendPage)) return null;
+                return form._flowNodeExtendPage;
+            }
         }
 
         private FlowNodeExtendPage _flowNodeExtendPage = null;
