@@ -120,6 +120,11 @@ namespace City.CaseManager
 				return;
 
 			EventType et = Access.GetEventType(_eventTypeId);	// 读取事件类型信息
+			if( et == null )
+			{
+				MessageBox.Show("事件类型不存在。");
+				return;
+			}
 			textBoxName.Text = et.Name;							// 显示名称
 			textBoxCode.Text = et.Code;							// 显示编码
 			comboBoxBusinessType.Text = et.BusinessType;		// 显示业务类型
