@@ -48,6 +48,7 @@ namespace City.CaseManager
         private void FormFlowExtend_Load(object sender, EventArgs e)
         {
             Flow flow = Access.GetFlow(_flowId);
+            if (flow == null) return;
             textBoxFlow.Text = flow.ToString();
             comboBoxEndBehavior.SelectedIndex = (int)FlowEndBehavior.DoNothing;
             if (flow.Extend != null)
