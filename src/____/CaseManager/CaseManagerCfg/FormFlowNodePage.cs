@@ -24,7 +24,12 @@ namespace City.CaseManager
         {
             using (var form = new FormFlowNodePage())
             {
-                form._flowNodeExtendPage = flowNodeExtendPage;
+                form._flowNodeExtendPage = new FlowNodeExtendPage // 编辑副本: 保存成功时返回它, 调用者的对象不变
+                {
+                    ID = flowNodeExtendPage.ID, FlowName = flowNodeExtendPage.FlowName, NodeName = flowNodeExtendPage.NodeName, Order = flowNodeExtendPage.Order,
+                    WebLabel = flowNodeExtendPage.WebLabel, WebPage = flowNodeExtendPage.WebPage, WebParam = flowNodeExtendPage.WebParam,
+                    MobileLabel = flowNodeExtendPage.MobileLabel, MobilePage = flowNodeExtendPage.MobilePage, MobileParam = flowNodeExtendPage.MobileParam
+                };
                 if (form.ShowDialog(owner) != DialogResult.OK) return null;
                 if (!Access.UpdateFlowNodeExtendPage(form._flowNodeExtendPage)) return null;
                 return form._flowNodeExtendPage;
