@@ -75,12 +75,14 @@ namespace City.CaseManager
 		 ***********************************************************************/
 		public static int AddEventType(IWin32Window owner)
 		{
-			FormEventType form = new FormEventType(0);
-			form.Text = "添加事件类型";
-			if( form.ShowDialog(owner) != DialogResult.OK )
-				return 0;
-			else
-				return form.EventTypeId;
+			using( FormEventType form = new FormEventType(0) )
+			{
+				form.Text = "添加事件类型";
+				if( form.ShowDialog(owner) != DialogResult.OK )
+					return 0;
+				else
+					return form.EventTypeId;
+			}
 		}
 
 		/************************************************************************
@@ -89,12 +91,14 @@ namespace City.CaseManager
 		 ***********************************************************************/
 		public static int EditEventType(IWin32Window owner, int eventTypeId)
 		{
-			FormEventType form = new FormEventType(eventTypeId);
-			form.Text = "修改事件类型";
-			if( form.ShowDialog(owner) != DialogResult.OK )
-				return 0;
-			else
-				return form.EventTypeId;
+			using( FormEventType form = new FormEventType(eventTypeId) )
+			{
+				form.Text = "修改事件类型";
+				if( form.ShowDialog(owner) != DialogResult.OK )
+					return 0;
+				else
+					return form.EventTypeId;
+			}
 		}
 
 		public FormEventType(int eventTypeId)
@@ -116,6 +120,11 @@ namespace City.CaseManager
 				return;
 
 			EventType et = Access.GetEventType(_eventTypeId);	// 读取事件类型信息
+			if( et == null )
+			{
+				MessageBox.Show("事件类型不存在。");
+				return;
+			}
 			textBoxName.Text = et.Name;							// 显示名称
 			textBoxCode.Text = et.Code;							// 显示编码
 			comboBoxBusinessType.Text = et.BusinessType;		// 显示业务类型

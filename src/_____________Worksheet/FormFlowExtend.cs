@@ -11,10 +11,12 @@ namespace City.CaseManager
     {
         public static bool EditFlowExtend(IWin32Window owner, int flowId)
         {
-            FormFlowExtend f = new FormFlowExtend(flowId);
-            if (f.ShowDialog(owner) != DialogResult.OK)
+            using (FormFlowExtend f = new FormFlowExtend(flowId))
             {
-                return false;
+                if (f.ShowDialog(owner) != DialogResult.OK)
+                {
+                    return false;
+                }
             }
             return true;
         }
@@ -46,6 +48,7 @@ namespace City.CaseManager
         private void FormFlowExtend_Load(object sender, EventArgs e)
         {
             Flow flow = Access.GetFlow(_flowId);
+            if (flow == null) return;
             textBoxFlow.Text = flow.ToString();
             comboBoxEndBehavior.SelectedIndex = (int)FlowEndBehavior.DoNothing;
             if (flow.Extend != null)
