@@ -190,20 +190,12 @@ namespace City.CaseManager.Tests
             }
             Field saved = Access.GetField(status.ID);
             Assert.Equal("多行文本|是,否|5", saved.Shape + "|" + saved.Config + "|" + saved.RowSpan);
-        }
 
-        [Fact]
-        public void FieldFormOpensOnAShapeOutsideTheList()
-        {
-            TestDb.NewDatabase();
-            CreatePlainTable("巡查工单");
-            AttachedTable("巡查工单", "状态");
-            Field status = Access.QueryFields("巡查工单")[0];
-            status.Shape = "仪表盘";
-            status.Preset = "正常";
-            Access.UpdateField(status);
-
-            using (FormField form = new FormField(status))
+            // 形态不在列表中 (手填) 的字段也载入其配置
+            saved.Shape = "仪表盘";
+            saved.Preset = "正常";
+            Access.UpdateField(saved);
+            using (FormField form = new FormField(saved))
             {
                 form.Show();
                 Assert.Equal("仪表盘", Ui.Get<ComboBox>(form, "comboBoxShape").Text);
@@ -211,7 +203,7 @@ namespace City.CaseManager.Tests
                 Ui.Call(form, "iOK_Click", form, EventArgs.Empty);
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }
-            Field saved = Access.GetField(status.ID);
+            saved = Access.GetField(status.ID);
             Assert.Equal("仪表盘|正常", saved.Shape + "|" + saved.Preset);
         }
 
