@@ -163,9 +163,9 @@ namespace City.CaseManager
                     this.AppendText("    补充物理字段：", Color.Black);
 
                     List<string> strs = new List<string>();
-                    foreach (var destDbColumn in syncPair.MissDbColumns)
+                    foreach (var srcDbColumn in syncPair.MissDbColumns)
                     {
-                        strs.Add(string.Format("[{0}]", destDbColumn.Name));
+                        strs.Add(string.Format("[{0}]", srcDbColumn.Name));
                     }
                     this.AppendText(string.Join(",", strs.ToArray()), Color.DarkGreen, FontStyle.Bold);
                     this.NewLine();
@@ -173,53 +173,53 @@ namespace City.CaseManager
                 // 调整字段长度
                 if ((syncPair.DiffType & SyncDiffType.DiffDbColumnLength) == SyncDiffType.DiffDbColumnLength)
                 {
-                    foreach (var destDbColumn in syncPair.DiffLengthDbColumns)
+                    foreach (var srcDbColumn in syncPair.DiffLengthDbColumns)
                     {
-                        DbColumn destDbColumn2 = null;
+                        DbColumn destDbColumn = null;
                         foreach (var column in syncPair.DestDbTable.Columns)
                         {
-                            if (Utilties.CompareString(destDbColumn.Name, column.Name, false) == 0)
+                            if (Utilties.CompareString(srcDbColumn.Name, column.Name, false) == 0)
                             {
-                                destDbColumn2 = column;
+                                destDbColumn = column;
                                 break;
                             }
                         }
-                        if (destDbColumn2 == null)
+                        if (destDbColumn == null)
                         {
-                            this.AppendText(string.Format("    [{0}]：内部字段匹配的发生异常", destDbColumn.Name), Color.Magenta, FontStyle.Bold);
+                            this.AppendText(string.Format("    [{0}]：内部字段匹配的发生异常", srcDbColumn.Name), Color.Magenta, FontStyle.Bold);
                             this.NewLine();
                             continue;
                         }
 
                         string typeName, typeName2;
                         int length, length2;
-                        Initialization.ParseColumnType(destDbColumn.Type, out typeName, out length);
-                        Initialization.ParseColumnType(destDbColumn2.Type, out typeName2, out length2);
+                        Initialization.ParseColumnType(srcDbColumn.Type, out typeName, out length);
+                        Initialization.ParseColumnType(destDbColumn.Type, out typeName2, out length2);
 
                         if (length < length2)
                         {
                             if (this.checkBoxReduceFieldLength.Checked)
                             {
-                                this.AppendText(string.Format("    [{0}] 长度：", destDbColumn2.Name), Color.Black);
-                                this.AppendText(destDbColumn2.Type, Color.Black, FontStyle.Bold);
+                                this.AppendText(string.Format("    [{0}] 长度：", destDbColumn.Name), Color.Black);
+                                this.AppendText(destDbColumn.Type, Color.Black, FontStyle.Bold);
                                 this.AppendText(" 缩减至 ", Color.Crimson);
-                                this.AppendText(destDbColumn.Type, Color.Crimson, FontStyle.Bold);
+                                this.AppendText(srcDbColumn.Type, Color.Crimson, FontStyle.Bold);
                             }
                             else
                             {
                                 this.AppendText("    ", Color.FromKnownColor(KnownColor.GrayText));
-                                this.AppendText(string.Format("[{0}] 长度：", destDbColumn2.Name), Color.FromKnownColor(KnownColor.GrayText), FontStyle.Strikeout);
-                                this.AppendText(destDbColumn2.Type, Color.FromKnownColor(KnownColor.GrayText), FontStyle.Strikeout);
-                                this.AppendText(" 缩减至 ", Color.FromKnownColor(KnownColor.GrayText), FontStyle.Strikeout);
+                                this.AppendText(string.Format("[{0}] 长度：", destDbColumn.Name), Color.FromKnownColor(KnownColor.GrayText), FontStyle.Strikeout);
                                 this.AppendText(destDbColumn.Type, Color.FromKnownColor(KnownColor.GrayText), FontStyle.Strikeout);
+                                this.AppendText(" 缩减至 ", Color.FromKnownColor(KnownColor.GrayText), FontStyle.Strikeout);
+                                this.AppendText(srcDbColumn.Type, Color.FromKnownColor(KnownColor.GrayText), FontStyle.Strikeout);
                             }
                         }
                         else
                         {
-                            this.AppendText(string.Format("    [{0}] 长度：", destDbColumn2.Name), Color.Black);
-                            this.AppendText(destDbColumn2.Type, Color.Black, FontStyle.Bold);
+                            this.AppendText(string.Format("    [{0}] 长度：", destDbColumn.Name), Color.Black);
+                            this.AppendText(destDbColumn.Type, Color.Black, FontStyle.Bold);
                             this.AppendText(" 扩大至 ", Color.DarkGreen);
-                            this.AppendText(destDbColumn.Type, Color.DarkGreen, FontStyle.Bold);
+                            this.AppendText(srcDbColumn.Type, Color.DarkGreen, FontStyle.Bold);
                         }
 
                         this.NewLine();
@@ -228,38 +228,38 @@ namespace City.CaseManager
                 // 调整字段类型
                 if ((syncPair.DiffType & SyncDiffType.DiffDbColumn) == SyncDiffType.DiffDbColumn)
                 {
-                    foreach (var destDbColumn in syncPair.DiffDbColumns)
+                    foreach (var srcDbColumn in syncPair.DiffDbColumns)
                     {
-                        DbColumn destDbColumn2 = null;
+                        DbColumn destDbColumn = null;
                         foreach (var column in syncPair.DestDbTable.Columns)
                         {
-                            if (Utilties.CompareString(destDbColumn.Name, column.Name, false) == 0)
+                            if (Utilties.CompareString(srcDbColumn.Name, column.Name, false) == 0)
                             {
-                                destDbColumn2 = column;
+                                destDbColumn = column;
                                 break;
                             }
                         }
-                        if (destDbColumn2 == null)
+                        if (destDbColumn == null)
                         {
-                            this.AppendText(string.Format("    [{0}]：内部字段匹配的发生异常", destDbColumn.Name), Color.Magenta, FontStyle.Bold);
+                            this.AppendText(string.Format("    [{0}]：内部字段匹配的发生异常", srcDbColumn.Name), Color.Magenta, FontStyle.Bold);
                             this.NewLine();
                             continue;
                         }
 
                         if (this.checkBoxChangeFieldType.Checked)
                         {
-                            this.AppendText(string.Format("    [{0}] 类型：", destDbColumn2.Name), Color.Black);
-                            this.AppendText(destDbColumn2.Type, Color.Black, FontStyle.Bold);
+                            this.AppendText(string.Format("    [{0}] 类型：", destDbColumn.Name), Color.Black);
+                            this.AppendText(destDbColumn.Type, Color.Black, FontStyle.Bold);
                             this.AppendText(" 变更为 ", Color.Crimson);
-                            this.AppendText(destDbColumn.Type, Color.Crimson, FontStyle.Bold);
+                            this.AppendText(srcDbColumn.Type, Color.Crimson, FontStyle.Bold);
                         }
                         else
                         {
                             this.AppendText("    ", Color.FromKnownColor(KnownColor.GrayText));
-                            this.AppendText(string.Format("[{0}] 类型：", destDbColumn2.Name), Color.FromKnownColor(KnownColor.GrayText), FontStyle.Strikeout);
-                            this.AppendText(destDbColumn2.Type, Color.FromKnownColor(KnownColor.GrayText), FontStyle.Strikeout);
-                            this.AppendText(" 变更为 ", Color.FromKnownColor(KnownColor.GrayText), FontStyle.Strikeout);
+                            this.AppendText(string.Format("[{0}] 类型：", destDbColumn.Name), Color.FromKnownColor(KnownColor.GrayText), FontStyle.Strikeout);
                             this.AppendText(destDbColumn.Type, Color.FromKnownColor(KnownColor.GrayText), FontStyle.Strikeout);
+                            this.AppendText(" 变更为 ", Color.FromKnownColor(KnownColor.GrayText), FontStyle.Strikeout);
+                            this.AppendText(srcDbColumn.Type, Color.FromKnownColor(KnownColor.GrayText), FontStyle.Strikeout);
                         }
 
                         this.NewLine();
