@@ -126,7 +126,7 @@ namespace City.CaseManager
 
         private void UpdateSpliterTriggerCheckState()
         {
-            bool hasCheck = true;
+            bool noneChecked = true;
             foreach (ToolStripMenuItem menu in _spliterTriggers)
             {
                 string text = menu.Tag as string;
@@ -134,14 +134,14 @@ namespace City.CaseManager
                 {
                     menu.Checked = true;
                     iMenuSpliterLast.Text = "最近使用：" + menu.Text;
-                    hasCheck = false;
+                    noneChecked = false;
                 }
                 else
                 {
                     menu.Checked = false;
                 }
             }
-            iMenuSpliterMore.Checked = hasCheck;
+            iMenuSpliterMore.Checked = noneChecked;
             if(iMenuSpliterMore.Checked)
                 iMenuSpliterLast.Text = "最近使用：" + PasteSpliter;
         }
