@@ -118,10 +118,10 @@ namespace City.CaseManager {
 
 		private List<ConnectionContent> LoadHistory() {
 			List<ConnectionContent> list = new List<ConnectionContent>();
-			using (RegistryKey hkResult = AppRegistry.Root.OpenSubKey("History")) {
-				if (hkResult == null) return list;
-				foreach (string historyKey in hkResult.GetSubKeyNames()) {
-					using (RegistryKey h = hkResult.OpenSubKey(historyKey)) {
+			using (RegistryKey history = AppRegistry.Root.OpenSubKey("History")) {
+				if (history == null) return list;
+				foreach (string historyKey in history.GetSubKeyNames()) {
+					using (RegistryKey h = history.OpenSubKey(historyKey)) {
 						ConnectionContent cc = new ConnectionContent {
 							DataSource = Convert.ToString(h.GetValue("DataSource", "")),
 							UserID = Convert.ToString(h.GetValue("UserID", "")),
@@ -149,11 +149,11 @@ namespace City.CaseManager {
 			}
 			list.Insert(0, newCC);
 			if (list.Count > 10) list.RemoveAt(list.Count - 1);
-			using (RegistryKey hkResult = AppRegistry.Root.CreateSubKey("History")) {
-				foreach (string historyKey in hkResult.GetSubKeyNames()) hkResult.DeleteSubKeyTree(historyKey);
+			using (RegistryKey history = AppRegistry.Root.CreateSubKey("History")) {
+				foreach (string historyKey in history.GetSubKeyNames()) history.DeleteSubKeyTree(historyKey);
 				for (int i = 0; i < list.Count; ++i) {
 					ConnectionContent cc = list[i];
-					using (RegistryKey h = hkResult.CreateSubKey(i.ToString())) {
+					using (RegistryKey h = history.CreateSubKey(i.ToString())) {
 						h.SetValue("DataSource", cc.DataSource);
 						h.SetValue("UserID", cc.UserID);
 						h.SetValue("InitialCatalog", cc.InitialCatalog);
@@ -169,13 +169,13 @@ namespace City.CaseManager {
 						h.Close();
 					}
 				}
-				hkResult.Close();
+				history.Close();
 			}
 		}
 
 		private void ClearHistory() {
-			using (RegistryKey hkResult = AppRegistry.Root.CreateSubKey("History")) {
-				foreach (string historyKey in hkResult.GetSubKeyNames()) hkResult.DeleteSubKeyTree(historyKey);
+			using (RegistryKey history = AppRegistry.Root.CreateSubKey("History")) {
+				foreach (string historyKey in history.GetSubKeyNames()) history.DeleteSubKeyTree(historyKey);
 			}
 		}
 		
