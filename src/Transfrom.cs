@@ -228,7 +228,7 @@ order by 工单表字段配置表.显示顺序
                         finishedCount += task.Count;
                         cbProgress((finishedCount * 1000) / totalCount);
 
-                        errorWriter.WriteLine(string.Format(string.Format("{0}({1}): {2}", task.TableName, string.Join(", ", fieldList.ToArray()), "字段数不为 2, 无法确定 x,y 坐标字段")));
+                        errorWriter.WriteLine(string.Format("{0}({1}): {2}", task.TableName, string.Join(", ", fieldList.ToArray()), "字段数不为 2, 无法确定 x,y 坐标字段"));
                         continue;
                     }
 
@@ -277,7 +277,7 @@ order by 工单表字段配置表.显示顺序
                                 List<string> primaryClause = new List<string>();
                                 foreach (string name in primaryFieldList)
                                     primaryClause.Add(string.Format("{0}={1}", name, Convert.ToString(dict[name])));
-                                string clauseBeyondDefine = string.Join(",", primaryClause.ToArray());
+                                string recordKey = string.Join(",", primaryClause.ToArray());
 
                                 if (task.Type == "xyPair")
                                 {
@@ -309,8 +309,8 @@ order by 工单表字段配置表.显示顺序
                                     }
                                     catch (Exception ex)
                                     {
-                                        errorWriter.WriteLine(string.Format("{0},{1}: {2}", task.TableName, clauseBeyondDefine, ex.Message));
-                                        firstError = string.Format("{0},{1}: {2}", task.TableName, clauseBeyondDefine, "数据转换失败！");
+                                        errorWriter.WriteLine(string.Format("{0},{1}: {2}", task.TableName, recordKey, ex.Message));
+                                        firstError = string.Format("{0},{1}: {2}", task.TableName, recordKey, "数据转换失败！");
                                     }
                                 }
                                 else
@@ -332,14 +332,14 @@ order by 工单表字段配置表.显示顺序
                                               catch (Exception ex)
                                               { 
                                                   newDict.Add(name, value);
-                                                  firstError += string.Format("{0},{1},{2}={3}: {4}", task.TableName, clauseBeyondDefine, name, value, ex.Message);
-                                                  errorWriter.WriteLine(string.Format("{0},{1},{2}={3}: {4}", task.TableName, clauseBeyondDefine, name, value, ex.Message));
+                                                  firstError += string.Format("{0},{1},{2}={3}: {4}", task.TableName, recordKey, name, value, ex.Message);
+                                                  errorWriter.WriteLine(string.Format("{0},{1},{2}={3}: {4}", task.TableName, recordKey, name, value, ex.Message));
                                               }                                              
                                           }                                          
                                       }                                      
                                     if (!string.IsNullOrEmpty(firstError))
                                     {
-                                        firstError = string.Format("{0},{1},{2}",task.TableName, clauseBeyondDefine,"数据转换失败！" );
+                                        firstError = string.Format("{0},{1},{2}",task.TableName, recordKey,"数据转换失败！" );
                                     }
                                 }
                                     if (!string.IsNullOrEmpty(firstError))
@@ -373,13 +373,13 @@ order by 工单表字段配置表.显示顺序
                                             int affectedRows = updateCommand.ExecuteNonQuery();
                                             if (affectedRows < 1)
                                             {
-                                                errorWriter.WriteLine(string.Format("{0},{1}: 数据更新失败", task.TableName, clauseBeyondDefine));
+                                                errorWriter.WriteLine(string.Format("{0},{1}: 数据更新失败", task.TableName, recordKey));
                                                 transaction.Rollback();
                                                 continue;
                                             }
                                             else if (affectedRows > 1)
                                             {
-                                                errorWriter.WriteLine(string.Format("{0},{1}: 主键存在重复 ({2}), 已回滚此项", task.TableName, clauseBeyondDefine, affectedRows));
+                                                errorWriter.WriteLine(string.Format("{0},{1}: 主键存在重复 ({2}), 已回滚此项", task.TableName, recordKey, affectedRows));
                                                 transaction.Rollback();
                                                 continue;
                                             }
@@ -394,7 +394,7 @@ order by 工单表字段配置表.显示顺序
                                         }
                                         catch (Exception ex)
                                         {
-                                            errorWriter.WriteLine(string.Format("{0},{1}: 数据更新失败 - " + ex.Message, task.TableName, clauseBeyondDefine));
+                                            errorWriter.WriteLine(string.Format("{0},{1}: 数据更新失败 - " + ex.Message, task.TableName, recordKey));
                                             continue;
                                         }
                                     }
@@ -420,13 +420,13 @@ order by 工单表字段配置表.显示顺序
         {
             switch (geometry.Type)
             {
-                case "civGeometryPoint":
+                case Geometry.POINT:
                     MapPoint point = geometry as MapPoint;
 
                     if (point.x != 0 || point.y != 0)
                         CoordTrans.Convert(point.x, point.y, out point.x, out point.y);
                     return point;
-                case "civGeometryMultipoint":
+                case Geometry.MULTIPOINT:
                     Multipoint multipoint = geometry as Multipoint;
 
                     foreach (MapPoint mapPoint in multipoint.points)
@@ -435,7 +435,7 @@ order by 工单表字段配置表.显示顺序
                             CoordTrans.Convert(mapPoint.x, mapPoint.y, out mapPoint.x, out mapPoint.y);
                     }
                     return multipoint;
-                case "civGeometryPolyline":
+                case Geometry.POLYLINE:
                     Polyline polyline = geometry as Polyline;
 
                     foreach (List<MapPoint> path in polyline.paths)
@@ -447,7 +447,7 @@ order by 工单表字段配置表.显示顺序
                         }
                     }
                     return polyline;
-                case "civGeometryPolygon":
+                case Geometry.POLYGON:
                     Polygon polygon = geometry as Polygon;
                     foreach (List<MapPoint> ring in polygon.rings)
                     {
@@ -458,7 +458,7 @@ order by 工单表字段配置表.显示顺序
                         }
                     }
                     return polygon;
-                case "civGeometryEnvelope":
+                case Geometry.ENVELOPE:
                     Extent extent = geometry as Extent;
                     if (extent.xmin != 0 || extent.ymin != 0 || extent.xmax != 0 || extent.ymax != 0)
                     {
@@ -466,7 +466,7 @@ order by 工单表字段配置表.显示顺序
                         CoordTrans.Convert(extent.xmax, extent.ymax, out extent.xmax, out extent.ymax);
                     }
                     return extent;
-                case "civGeometryCircle":
+                case Geometry.CIRCLE:
                     Circle circle = geometry as Circle;
                     {
                         if (circle.x != 0 || circle.y != 0)
@@ -513,12 +513,12 @@ order by 工单表字段配置表.显示顺序
                         return string.Join(sep, result.ToArray());
                     }
                 case "trace":
-                    List<string> experiences = new List<string>();
+                    List<string> newXyPairs = new List<string>();
                     foreach (string xyPair in value.Split(new char[] { '|' }))
                     {
                         if (string.IsNullOrEmpty(xyPair))
                         {
-                            experiences.Add(xyPair);
+                            newXyPairs.Add(xyPair);
                         }
                         else
                         {
@@ -528,7 +528,7 @@ order by 工单表字段配置表.显示顺序
 
                             if (pos0 < 0 || pos1 < 0 || pos2 < 0)
                             {
-                                experiences.Add(xyPair);
+                                newXyPairs.Add(xyPair);
                             }
                             else
                             {
@@ -537,18 +537,18 @@ order by 工单表字段配置表.显示顺序
 
                                 if (x == 0 && y == 0)
                                 {
-                                    experiences.Add(xyPair);
+                                    newXyPairs.Add(xyPair);
                                 }
                                 else
                                 {
                                     CoordTrans.Convert(x, y, out x, out y);
                                     string newXyPair = xyPair.Remove(pos1 + 1, pos2 - pos1 - 1).Insert(pos1 + 1, y.ToString()).Remove(pos0 + 1, pos1 - pos0 - 1).Insert(pos0 + 1, x.ToString());
-                                    experiences.Add(newXyPair);
+                                    newXyPairs.Add(newXyPair);
                                 }
                             }
                         }
                     }
-                    return string.Join("|", experiences.ToArray());
+                    return string.Join("|", newXyPairs.ToArray());
                 case "x,y":
                     string[] XY = value.Split(',');
                     if (XY.Length < 2)
