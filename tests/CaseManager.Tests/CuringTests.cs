@@ -7,7 +7,7 @@ using Xunit;
 namespace City.CaseManager.Tests
 {
     /// <summary>
-    /// 台账 (J17)、养护计划 (J18) 及其反馈项 (J19)
+    /// 台账、养护计划及其反馈项
     /// </summary>
     public class CuringTests
     {
