@@ -56,23 +56,23 @@ namespace City.CaseManager
                 comboBoxTable.Items.Add(table);
             }
 
-            Table table1 = null;
+            Table selectedTable = null;
 
             foreach (Table table in Access.QueryUnconfiguredLedgerTables())
             {
-                foreach (Table table2 in comboBoxTable.Items)
+                foreach (Table item in comboBoxTable.Items)
                 {
-                    if (table.ID == table2.ID)
+                    if (table.ID == item.ID)
                     {
-                        table1 = table2;
+                        selectedTable = item;
                         break;
                     }
                 }
                 break;
             }
 
-            if (table1 != null)
-                comboBoxTable.SelectedItem = table1;
+            if (selectedTable != null)
+                comboBoxTable.SelectedItem = selectedTable;
         }
 
         public void LoadLedger()
