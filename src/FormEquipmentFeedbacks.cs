@@ -85,16 +85,16 @@ namespace City.CaseManager
                 return nullText;
 
             string[] aryFields = fields.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-            int include = 0;
+            int count = 0;
             foreach (string field in aryFields)
             {
                 if (string.IsNullOrEmpty(field))
                     continue;
 
-                include++;
+                count++;
             }
 
-            return string.Format("{0} 个", include);
+            return string.Format("{0} 个", count);
         }
 
         private void iAdd_Click(object sender, EventArgs e)
