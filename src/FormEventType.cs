@@ -466,26 +466,26 @@ namespace City.CaseManager
 
 		private void iReportPage_Click(object sender, System.EventArgs e)
 		{
-			string where = textBoxReportPage.Text;
-			if( FormTextEditor.EditText(this,ref where,null) == false )
+			string page = textBoxReportPage.Text;
+			if( FormTextEditor.EditText(this,ref page,null) == false )
 				return;
-			textBoxReportPage.Text = where.Trim();
+			textBoxReportPage.Text = page.Trim();
 		}
 
 		private void iDealPage_Click(object sender, System.EventArgs e)
 		{
-			string where = textBoxDealPage.Text;
-			if( FormTextEditor.EditText(this,ref where,null) == false )
+			string page = textBoxDealPage.Text;
+			if( FormTextEditor.EditText(this,ref page,null) == false )
 				return;
-			textBoxDealPage.Text = where.Trim();
+			textBoxDealPage.Text = page.Trim();
 		}
 
 		private void iRelatedEvent_Click(object sender, System.EventArgs e)
 		{
-			string where = textBoxRelatedEvent.Text;
-			if( FormTextEditor.EditText(this,ref where,null) == false )
+			string events = textBoxRelatedEvent.Text;
+			if( FormTextEditor.EditText(this,ref events,null) == false )
 				return;
-			textBoxRelatedEvent.Text = where.Trim();
+			textBoxRelatedEvent.Text = events.Trim();
 		}
 
 		private void iRelatedEventFields_Click(object sender, System.EventArgs e)
@@ -504,10 +504,10 @@ namespace City.CaseManager
 
 		private void iInterfaceConfig_Click(object sender, System.EventArgs e)
 		{
-			string where = textBoxInterfaceConfig.Text;
-			if( FormTextEditor.EditText(this,ref where,null) == false )
+			string config = textBoxInterfaceConfig.Text;
+			if( FormTextEditor.EditText(this,ref config,null) == false )
 				return;
-			textBoxInterfaceConfig.Text = where.Trim();
+			textBoxInterfaceConfig.Text = config.Trim();
 		}
 
 		/// <summary>
