@@ -116,10 +116,10 @@ namespace City.CaseManager
 
         private void iRoles_Click(object sender, EventArgs e)
         {
-            String gs = this.textBoxRoles.Text;
-            if (!FormGroups.EditGroups(ref gs))
+            String roles = this.textBoxRoles.Text;
+            if (!FormGroups.EditGroups(ref roles))
                 return;
-            this.textBoxRoles.Text = gs;
+            this.textBoxRoles.Text = roles;
         }
 
         private void iOK_Click(object sender, EventArgs e)
