@@ -63,11 +63,11 @@ namespace City.CaseManager
         /// </summary>
         private void ReloadEvents()
         {
-            List<int> items = new List<int>();
+            List<int> selectedIds = new List<int>();
             foreach (ListViewItem item in listViewEvents.SelectedItems)
             {
                 EventType etype = item.Tag as EventType;
-                items.Add(etype.ID);
+                selectedIds.Add(etype.ID);
             }
 
             int focused = 0;
@@ -179,7 +179,7 @@ namespace City.CaseManager
                 // 其他
                 item.UseItemStyleForSubItems = false;
                 item.Tag = etype;
-                if (items.Contains(etype.ID)) item.Selected = true;
+                if (selectedIds.Contains(etype.ID)) item.Selected = true;
                 if (etype.ID == focused) item.Focused = true;
             }
 
