@@ -263,9 +263,9 @@ namespace City.CaseManager
         /// <param name="e"></param>
         private void iReorder_Click(object sender, EventArgs e)
         {
-            using (FormEventTypeOrder fk = new FormEventTypeOrder())
+            using (FormEventTypeOrder form = new FormEventTypeOrder())
             {
-                if (fk.ShowDialog(this) != System.Windows.Forms.DialogResult.OK) return;
+                if (form.ShowDialog(this) != System.Windows.Forms.DialogResult.OK) return;
             }
             ReloadEvents();
         }
