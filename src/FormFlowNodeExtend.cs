@@ -78,20 +78,20 @@ namespace City.CaseManager
             FlowNode flowNode = Access.GetFlowNode(_flowNodeId);
             if (flowNode.Extend == null)
             {
-                Table lastTable=null;
-                foreach (Table pt in Access.QueryUnconfiguredCaseTables())
+                Table firstUnconfigured=null;
+                foreach (Table unconfigured in Access.QueryUnconfiguredCaseTables())
                 {
                     foreach (Table table in comboBoxTable.Items)
                     {
-                        if (pt.ID == table.ID)
+                        if (unconfigured.ID == table.ID)
                         {
-                            lastTable = table;
+                            firstUnconfigured = table;
                             break;
                         }
                     }
                     break;
                 }
-                if (lastTable != null) comboBoxTable.SelectedItem = lastTable;
+                if (firstUnconfigured != null) comboBoxTable.SelectedItem = firstUnconfigured;
             }
         }
 
