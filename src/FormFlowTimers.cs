@@ -49,9 +49,9 @@ namespace City.CaseManager
         private void ReloadFlowTimers()
         {
             // 记录当前选择的项。
-            int flowTimerIndexed = 0;
+            int selectedFlowTimerId = 0;
             if (listViewNodes.FocusedItem != null)
-                flowTimerIndexed = (listViewNodes.FocusedItem.Tag as FlowTimer).ID;
+                selectedFlowTimerId = (listViewNodes.FocusedItem.Tag as FlowTimer).ID;
 
             listViewNodes.BeginUpdate();
             listViewNodes.Items.Clear();
@@ -83,7 +83,7 @@ namespace City.CaseManager
                 item.Tag = flowTimer;
 
                 // 恢复选择的项。
-                if (flowTimer.ID == flowTimerIndexed)
+                if (flowTimer.ID == selectedFlowTimerId)
                 {
                     item.Selected = true;
                     item.Focused = true;
