@@ -11,7 +11,7 @@ namespace City.CaseManager
     public class FormFlowTimers : Form
     {
         private string _flowName;
-        private ListView listViewNodes;
+        private ListView listViewFlowTimers;
         private Button iEdit;
         private Button iClose;
         private ColumnHeader columnName;
@@ -31,8 +31,8 @@ namespace City.CaseManager
         public FormFlowTimers(int flowId)
         {
             InitializeComponent();
-            VistaUI.SetDoubleBuffered(listViewNodes);
-            VistaUI.SetVistaTheme(listViewNodes);
+            VistaUI.SetDoubleBuffered(listViewFlowTimers);
+            VistaUI.SetVistaTheme(listViewFlowTimers);
 
             Flow flow = Access.GetFlow(flowId);
             if (flow == null)
@@ -50,16 +50,16 @@ namespace City.CaseManager
         {
             // 记录当前选择的项。
             int selectedFlowTimerId = 0;
-            if (listViewNodes.FocusedItem != null)
-                selectedFlowTimerId = (listViewNodes.FocusedItem.Tag as FlowTimer).ID;
+            if (listViewFlowTimers.FocusedItem != null)
+                selectedFlowTimerId = (listViewFlowTimers.FocusedItem.Tag as FlowTimer).ID;
 
-            listViewNodes.BeginUpdate();
-            listViewNodes.Items.Clear();
+            listViewFlowTimers.BeginUpdate();
+            listViewFlowTimers.Items.Clear();
 
             foreach (FlowTimer flowTimer in Access.QueryFlowTimers(_flowName, 0))
             {
                 // 增加索引序号列。
-                ListViewItem item = listViewNodes.Items.Add(flowTimer.ID.ToString());
+                ListViewItem item = listViewFlowTimers.Items.Add(flowTimer.ID.ToString());
                 item.UseItemStyleForSubItems = false;
 
                 // 增加工单节点列。
@@ -90,7 +90,7 @@ namespace City.CaseManager
                 }
             }
 
-            listViewNodes.EndUpdate();
+            listViewFlowTimers.EndUpdate();
         }
 
         /// <summary>
@@ -112,11 +112,11 @@ namespace City.CaseManager
         /// </summary>
         private void iMenuEdit_Click(object sender, EventArgs e)
         {
-            if (listViewNodes.FocusedItem == null)
+            if (listViewFlowTimers.FocusedItem == null)
                 return;
 
             // 获取当前节点。
-            FlowTimer flowTimer = listViewNodes.FocusedItem.Tag as FlowTimer;
+            FlowTimer flowTimer = listViewFlowTimers.FocusedItem.Tag as FlowTimer;
 
             // 打开窗体编辑器。
             if (FormFlowTimer.Edit(this, flowTimer) == null)
@@ -131,14 +131,14 @@ namespace City.CaseManager
         /// </summary>
         private void iMenuRemove_Click(object sender, EventArgs e)
         {
-            if (listViewNodes.SelectedItems.Count < 1)
+            if (listViewFlowTimers.SelectedItems.Count < 1)
                 return;
 
             if (MessageBox.Show(this, "是否删除选择的时限规则？", "确认删除", MessageBoxButtons.YesNo, MessageBoxIcon.Question)
                 != DialogResult.Yes)
                 return;
 
-            foreach (ListViewItem item in listViewNodes.SelectedItems)
+            foreach (ListViewItem item in listViewFlowTimers.SelectedItems)
             {
                 Access.RemoveFlowTimer((item.Tag as FlowTimer).ID);
             }
@@ -157,7 +157,7 @@ namespace City.CaseManager
         private void InitializeComponent()
         {
             this.components = new Container();
-            this.listViewNodes = new ListView();
+            this.listViewFlowTimers = new ListView();
             this.columnIndex = new ColumnHeader();
             this.columnName = new ColumnHeader();
             this.columnStartNode = new ColumnHeader();
@@ -175,10 +175,10 @@ namespace City.CaseManager
             this.contextMenuStrip.SuspendLayout();
             this.SuspendLayout();
             //
-            // listViewNodes
+            // listViewFlowTimers
             //
-            this.listViewNodes.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this.listViewNodes.Columns.AddRange(new ColumnHeader[] {
+            this.listViewFlowTimers.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            this.listViewFlowTimers.Columns.AddRange(new ColumnHeader[] {
                 this.columnIndex,
                 this.columnName,
                 this.columnStartNode,
@@ -186,16 +186,16 @@ namespace City.CaseManager
                 this.columnTimeLimit,
                 this.columnTimeLimitField,
                 this.columnTimeoutField });
-            this.listViewNodes.ContextMenuStrip = this.contextMenuStrip;
-            this.listViewNodes.FullRowSelect = true;
-            this.listViewNodes.Location = new Point(12, 12);
-            this.listViewNodes.MultiSelect = false;
-            this.listViewNodes.Name = "listViewNodes";
-            this.listViewNodes.Size = new Size(577, 297);
-            this.listViewNodes.TabIndex = 0;
-            this.listViewNodes.UseCompatibleStateImageBehavior = false;
-            this.listViewNodes.View = View.Details;
-            this.listViewNodes.DoubleClick += new EventHandler(this.iMenuEdit_Click);
+            this.listViewFlowTimers.ContextMenuStrip = this.contextMenuStrip;
+            this.listViewFlowTimers.FullRowSelect = true;
+            this.listViewFlowTimers.Location = new Point(12, 12);
+            this.listViewFlowTimers.MultiSelect = false;
+            this.listViewFlowTimers.Name = "listViewFlowTimers";
+            this.listViewFlowTimers.Size = new Size(577, 297);
+            this.listViewFlowTimers.TabIndex = 0;
+            this.listViewFlowTimers.UseCompatibleStateImageBehavior = false;
+            this.listViewFlowTimers.View = View.Details;
+            this.listViewFlowTimers.DoubleClick += new EventHandler(this.iMenuEdit_Click);
             //
             // columnIndex
             //
@@ -310,7 +310,7 @@ namespace City.CaseManager
             this.Controls.Add(this.iAdd);
             this.Controls.Add(this.iRemove);
             this.Controls.Add(this.iEdit);
-            this.Controls.Add(this.listViewNodes);
+            this.Controls.Add(this.listViewFlowTimers);
             this.Name = "FormFlowTimers";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;

@@ -178,7 +178,7 @@ namespace City.CaseManager.Tests
                         Ui.Get<ComboBox>(f, "comboBoxTimeLimitField").SelectedItem = "维修时限";
                     }));
                 }
-                ListView list = Ui.Get<ListView>(form, "listViewNodes");
+                ListView list = Ui.Get<ListView>(form, "listViewFlowTimers");
                 Focus(list, t => ((FlowTimer)t).Name == "派遣时限");
                 Ui.Modal(() => Ui.Call(form, "iMenuEdit_Click", form, EventArgs.Empty), Dialog(f =>
                 {
@@ -204,7 +204,7 @@ namespace City.CaseManager.Tests
             using (FormFlowTimers form = new FormFlowTimers(flow.ID))
             {
                 form.Show();
-                Focus(Ui.Get<ListView>(form, "listViewNodes"), t => true);
+                Focus(Ui.Get<ListView>(form, "listViewFlowTimers"), t => true);
                 Ui.Modal(() => Ui.Call(form, "iMenuEdit_Click", form, EventArgs.Empty), Dialog(f =>
                 {
                     Assert.Equal(720, Ui.Get<NumericUpDown>(f, "textTimeLimit").Value); // 30 天
