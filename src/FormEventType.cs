@@ -295,8 +295,8 @@ namespace City.CaseManager
 			byte[] arrCN = System.Text.Encoding.GetEncoding("GB2312").GetBytes(cnChar);
 			if(arrCN.Length > 1)
 			{
-				int area = (short)arrCN[0];
-				int pos = (short)arrCN[1];
+				int area = arrCN[0];
+				int pos = arrCN[1];
 				int code = (area<<8)+pos;
 				int[] areacode = {45217,45253,45761,46318,46826,47010,47297,47614,48119,48119,49062,49324,49896,50371,50614,50622,50906,51387,51446,52218,52698,52698,52698,52980,53689,54481};
 				for(int i=0;i<26;i++)
@@ -466,26 +466,26 @@ namespace City.CaseManager
 
 		private void iReportPage_Click(object sender, System.EventArgs e)
 		{
-			string where = textBoxReportPage.Text;
-			if( FormTextEditor.EditText(this,ref where,null) == false )
+			string page = textBoxReportPage.Text;
+			if( FormTextEditor.EditText(this,ref page,null) == false )
 				return;
-			textBoxReportPage.Text = where.Trim();
+			textBoxReportPage.Text = page.Trim();
 		}
 
 		private void iDealPage_Click(object sender, System.EventArgs e)
 		{
-			string where = textBoxDealPage.Text;
-			if( FormTextEditor.EditText(this,ref where,null) == false )
+			string page = textBoxDealPage.Text;
+			if( FormTextEditor.EditText(this,ref page,null) == false )
 				return;
-			textBoxDealPage.Text = where.Trim();
+			textBoxDealPage.Text = page.Trim();
 		}
 
 		private void iRelatedEvent_Click(object sender, System.EventArgs e)
 		{
-			string where = textBoxRelatedEvent.Text;
-			if( FormTextEditor.EditText(this,ref where,null) == false )
+			string events = textBoxRelatedEvent.Text;
+			if( FormTextEditor.EditText(this,ref events,null) == false )
 				return;
-			textBoxRelatedEvent.Text = where.Trim();
+			textBoxRelatedEvent.Text = events.Trim();
 		}
 
 		private void iRelatedEventFields_Click(object sender, System.EventArgs e)
@@ -504,10 +504,10 @@ namespace City.CaseManager
 
 		private void iInterfaceConfig_Click(object sender, System.EventArgs e)
 		{
-			string where = textBoxInterfaceConfig.Text;
-			if( FormTextEditor.EditText(this,ref where,null) == false )
+			string config = textBoxInterfaceConfig.Text;
+			if( FormTextEditor.EditText(this,ref config,null) == false )
 				return;
-			textBoxInterfaceConfig.Text = where.Trim();
+			textBoxInterfaceConfig.Text = config.Trim();
 		}
 
 		/// <summary>

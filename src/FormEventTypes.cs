@@ -63,11 +63,11 @@ namespace City.CaseManager
         /// </summary>
         private void ReloadEvents()
         {
-            List<int> items = new List<int>();
+            List<int> selectedIds = new List<int>();
             foreach (ListViewItem item in listViewEvents.SelectedItems)
             {
                 EventType etype = item.Tag as EventType;
-                items.Add(etype.ID);
+                selectedIds.Add(etype.ID);
             }
 
             int focused = 0;
@@ -179,7 +179,7 @@ namespace City.CaseManager
                 // 其他
                 item.UseItemStyleForSubItems = false;
                 item.Tag = etype;
-                if (items.Contains(etype.ID)) item.Selected = true;
+                if (selectedIds.Contains(etype.ID)) item.Selected = true;
                 if (etype.ID == focused) item.Focused = true;
             }
 
@@ -263,9 +263,9 @@ namespace City.CaseManager
         /// <param name="e"></param>
         private void iReorder_Click(object sender, EventArgs e)
         {
-            using (FormEventTypeOrder fk = new FormEventTypeOrder())
+            using (FormEventTypeOrder form = new FormEventTypeOrder())
             {
-                if (fk.ShowDialog(this) != System.Windows.Forms.DialogResult.OK) return;
+                if (form.ShowDialog(this) != System.Windows.Forms.DialogResult.OK) return;
             }
             ReloadEvents();
         }
